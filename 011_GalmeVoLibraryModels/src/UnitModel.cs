@@ -50,7 +50,7 @@ namespace GalmeVo.Library.Models
         /// <summary>
         /// The unit symbol is appended with no space, e.g. "250mm".
         /// </summary>
-        public string ConvertToUnit(double Number, bool WithUnits)
+        public string ConvertToUnit(double Number, bool WithUnits = false)
         {
             string result = ToCoolString(Number * Value);
 
