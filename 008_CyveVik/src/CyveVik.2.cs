@@ -13,15 +13,7 @@ using GeneralDrawings;
 using LinearProgramming;
 using CyveVik.Enums;
 using CyveVik.Library;
-using CyveVik.Library.Event;
 using CyveVik.Services;
-using GalmeVo;
-using GalmeVo.Library;
-using GalmeVo.Library.Event;
-using GalmeVo.Library.Pdf;
-using NetSparkleUpdater;
-using MigraDoc.DocumentObjectModel.Shapes;
-using Mixpanel;
 
 namespace CyveVik
 {
@@ -362,25 +354,25 @@ namespace CyveVik
                     // The column indices here must match the ComboBox columns of each grid; they
                     // are passed to setComboBoxListOnDataGridview only when the editing control
                     // really is a ComboBox.
-                    setComboBoxListOnDataGridview((dv.CurrentCell.ColumnIndex == 0 || dv.CurrentCell.ColumnIndex == 2 || dv.CurrentCell.ColumnIndex == 4) && !((e.Control as ComboBox) == null), e);
+                    OnlyAllowNumbers((dv.CurrentCell.ColumnIndex == 0 || dv.CurrentCell.ColumnIndex == 2 || dv.CurrentCell.ColumnIndex == 4) && !((e.Control as ComboBox) == null), e);
                     break;
                 case "InputStringerSupports":
-                    setComboBoxListOnDataGridview((dv.CurrentCell.ColumnIndex == 0 || dv.CurrentCell.ColumnIndex == 2) && !((e.Control as ComboBox) == null), e);
+                    OnlyAllowNumbers((dv.CurrentCell.ColumnIndex == 0 || dv.CurrentCell.ColumnIndex == 2) && !((e.Control as ComboBox) == null), e);
                     break;
                 case "InputPointLoads":
-                    setComboBoxListOnDataGridview((dv.CurrentCell.ColumnIndex == 0 || dv.CurrentCell.ColumnIndex == 1 || dv.CurrentCell.ColumnIndex == 2) && !((e.Control as ComboBox) == null), e);
+                    OnlyAllowNumbers((dv.CurrentCell.ColumnIndex == 0 || dv.CurrentCell.ColumnIndex == 1 || dv.CurrentCell.ColumnIndex == 2) && !((e.Control as ComboBox) == null), e);
                     break;
                 case "InputStringerLoads":
-                    setComboBoxListOnDataGridview((dv.CurrentCell.ColumnIndex == 0 || dv.CurrentCell.ColumnIndex == 1) && !((e.Control as ComboBox) == null), e);
+                    OnlyAllowNumbers((dv.CurrentCell.ColumnIndex == 0 || dv.CurrentCell.ColumnIndex == 1) && !((e.Control as ComboBox) == null), e);
                     break;
                 case "dataGridViewModifyShear":
-                    setComboBoxListOnDataGridview(dv.CurrentCell.ColumnIndex == 2 && !((e.Control as ComboBox) == null), e);
+                    OnlyAllowNumbers(dv.CurrentCell.ColumnIndex == 2 && !((e.Control as ComboBox) == null), e);
                     break;
                 case "dataGridViewStringerReinforcement":
-                    setComboBoxListOnDataGridview(((dv.CurrentCell.ColumnIndex == 2 || dv.CurrentCell.ColumnIndex == 3) && !((e.Control as ComboBox) == null)), e);
+                    OnlyAllowNumbers(((dv.CurrentCell.ColumnIndex == 2 || dv.CurrentCell.ColumnIndex == 3) && !((e.Control as ComboBox) == null)), e);
                     break;
                 case "dataGridViewShearReinforcement":
-                    setComboBoxListOnDataGridview((dv.CurrentCell.ColumnIndex == 2 || dv.CurrentCell.ColumnIndex == 3 || dv.CurrentCell.ColumnIndex == 4 || dv.CurrentCell.ColumnIndex == 5 || dv.CurrentCell.ColumnIndex == 6) && !((e.Control as ComboBox) == null), e);
+                    OnlyAllowNumbers((dv.CurrentCell.ColumnIndex == 2 || dv.CurrentCell.ColumnIndex == 3 || dv.CurrentCell.ColumnIndex == 4 || dv.CurrentCell.ColumnIndex == 5 || dv.CurrentCell.ColumnIndex == 6) && !((e.Control as ComboBox) == null), e);
                     break;
 
             }

@@ -9,37 +9,24 @@ using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Threading.Tasks;
 using System.Windows.Forms;
-using LinearProgramming.Materials;
 using LinearProgramming;
 using GeneralDrawings;
 using LinearProgramming.Supports;
 using LinearProgramming.Loads;
 using LinearProgramming.Reinforcement;
-using LinearProgramming.Reinforcement.StandardRebars;
 using System.Windows.Forms.DataVisualization.Charting;
-using LinearProgramming.SectionForces;
 using CyveVik.Properties;
 using System.Xml.Serialization;
 using PdfPlot;
-using CyveVik.ExampleModels;
-using NetSparkleUpdater;
-using CyveVik.MixpanelAnalytics;
-using NetSparkleUpdater.UI.WinForms;
-using NetSparkleUpdater.Enums;
-using PolyAnalytics;
-using ClientLifetime = PolyAnalytics.ClientLifetime;
 using System.Linq.Expressions;
 using System.Diagnostics;
 using System.Net.Http;
-using CyveVik.Library.GalmeVoLibraryImplementation;
 using Exceptionless;
 using PolyLicense.WinFormsLibrary.WinFormControls;
 using LicenseSystem;
-using LicenseSystem.Interfaces;
 using CyveVik.Enums;
 using CyveVik.API;
-using MigraDoc.Rendering;
-using CyveVik.Library.Helpers;
+using CyveVik.Tool.UniformLoad;
 using System.Drawing.Imaging;
 using LinearProgramming.LimitGroups;
 
@@ -151,8 +138,8 @@ namespace CyveVik
                 }
                 else
                 {
-                    SavedStringerModel newStringerModel = getSavedObjectFromFile(openFileDialog.FileName);
-                    LoadFromFile(newStringerModel, loadSettings: true);
+                    object newStringerModel = getSavedObjectFromFile(openFileDialog.FileName);
+                    LoadFromFile(newStringerModel, updateView: true);
                 }
             }
         }
@@ -461,8 +448,8 @@ namespace CyveVik
         {
             if (sender is Button button)
             {
-                ExpandSplitterPanel(button);
-                CollapseSplitterPanel(button);
+                EditButton(button);
+                EditButtons(button);
             }
         }
         private void InputPointSupportsDatabindToDatagridview()
@@ -533,8 +520,8 @@ namespace CyveVik
             textBoxFyk.DataBindings.Clear();
             textBoxGammaS.DataBindings.Clear();
 
-            textBoxFyk.DataBindings.Add("Text", StringerModel.ReinforcementSettings, nameof(ReinforcementSettings.DisplayfykString));
-            textBoxGammaS.DataBindings.Add("Text", StringerModel.ReinforcementSettings, nameof(ReinforcementSettings.DisplaySafetyFactorString));
+            textBoxFyk.DataBindings.Add("Text", StringerModel.ReinforcementSettings, nameof(StringerModel.ReinforcementSettings.DisplayfykString));
+            textBoxGammaS.DataBindings.Add("Text", StringerModel.ReinforcementSettings, nameof(StringerModel.ReinforcementSettings.DisplaySafetyFactorString));
             textBoxFyd.Text = StringerModel.ReinforcementSettings.DisplayfydString;
         }
         private void StringerReinforcementDatabindToDatagridview()

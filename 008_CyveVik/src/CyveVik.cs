@@ -6,23 +6,15 @@ using System.Windows.Forms.DataVisualization;
 using System.Windows.Forms.DataVisualization.Charting;
 using System.Threading;
 using System.Globalization;
-using LinearProgramming.print;
 using System.Drawing;
 using CyveVik.Services;
 using LinearProgramming;
-using Tool.UniformLoad.Backend;
 using LinearProgramming.LimitGroups;
 using LinearProgramming.Supports;
 using LinearProgramming.Loads;
 using LinearProgramming.Reinforcement;
-using LinearProgramming.Model;
-using CyveVik.Backend;
 using CyveVik.Enums;
-using CyveVik.Objects;
 using CyveVik.Properties;
-using CyveVik.Utils;
-using CyveVik.Forms;
-using CyveVik.API.Controllers;
 
 namespace CyveVik
 {

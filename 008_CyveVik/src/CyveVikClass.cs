@@ -1,25 +1,12 @@
 using Exceptionless;
 using LinearProgramming;
-using LinearProgramming.Enums;
 using LinearProgramming.LimitGroups;
 using LinearProgramming.Reinforcement;
-using MigraDoc.DocumentObjectModel;
-using Mixpanel;
-using NetSparkle;
-using NetSparkleUpdater;
-using NetSparkleUpdater.Enums;
-using NetSparkleUpdater.SignatureVerifiers;
 using PdfPlot;
-using PolyAnalytics;
-using PolyLicense;
 using CyveVik.API;
-using CyveVik.Logic.CalculateStringer;
 using CyveVik.Models;
-using CyveVik.Models.EntityClasses;
 using CyveVik.Services;
 using CyveVik.Tool.UniformLoad;
-using CyveVik.Translations;
-using CyveVik.Workflows;
 using CyveVikAPI;
 using System;
 using System.Drawing;
@@ -29,7 +16,6 @@ using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using System.Windows.Forms.DataVisualization.Charting;
-using static PolyAnalytics.PolyAnalytics;
 
 namespace CyveVik
 {
@@ -194,9 +180,11 @@ namespace CyveVik
         {
             DatabindDataToDatagridview();
             DatagridviewsClearSelection();
-            SetupShearFieldLimitGroupDatagridview();
-            SetupStringerReinforcementGroupDatagridview();
-            SetupShearReinforcementGroupDatagridview();
+            updateLayoutButtons();
+            checkIfContentsVisibilityShouldChange();
+            updateLayoutModelling();
+            updateLayoutReinforcement();
+            updateSideBarLayout();
         }
 
         private void DeleteButtonClick(int rowIndex, int columnIndex, int deleteButtonIndex, DataGridView datagridview1)
@@ -336,25 +324,25 @@ namespace CyveVik
                     case "InputPointSupports":
                         if (LinearProgramming.StringerModel.NodeSupports.Count > newCounter2)
                         {
-                            ColorRowRed(newCounter2, LinearProgramming.StringerModel.NodeSupports[newCounter2].Active, dataGridView1);
+                            setColorOfInactiveRows(newCounter2, LinearProgramming.StringerModel.NodeSupports[newCounter2].Active, dataGridView1);
                         }
                         break;
                     case "InputStringerSupports":
                         if (LinearProgramming.StringerModel.StringerSupports.Count > newCounter2)
                         {
-                            ColorRowRed(newCounter2, LinearProgramming.StringerModel.StringerSupports[newCounter2].Active, dataGridView1);
+                            setColorOfInactiveRows(newCounter2, LinearProgramming.StringerModel.StringerSupports[newCounter2].Active, dataGridView1);
                         }
                         break;
                     case "InputPointLoads":
                         if (LinearProgramming.StringerModel.SelectedLoadCombination.NodeLoads.Count > newCounter2)
                         {
-                            ColorRowRed(newCounter2, LinearProgramming.StringerModel.SelectedLoadCombination.NodeLoads[newCounter2].Active, dataGridView1);
+                            setColorOfInactiveRows(newCounter2, LinearProgramming.StringerModel.SelectedLoadCombination.NodeLoads[newCounter2].Active, dataGridView1);
                         }
                         break;
                     case "InputStringerLoads":
                         if (LinearProgramming.StringerModel.SelectedLoadCombination.StringerLoads.Count > newCounter2)
                         {
-                            ColorRowRed(newCounter2, LinearProgramming.StringerModel.SelectedLoadCombination.StringerLoads[newCounter2].Active, dataGridView1);
+                            setColorOfInactiveRows(newCounter2, LinearProgramming.StringerModel.SelectedLoadCombination.StringerLoads[newCounter2].Active, dataGridView1);
                         }
                         break;
                     default:
@@ -471,7 +459,7 @@ namespace CyveVik
             {
                 return; //Dont draw on header
             }
-            if (e.ColumnIndex == (findDeleteButtonColumn(datagridview1)))
+            if (e.ColumnIndex == (getDeleteButtonColumnIndex(datagridview1)))
             {
                 e.Paint(e.CellBounds, DataGridViewPaintParts.All);
 
@@ -497,7 +485,7 @@ namespace CyveVik
             {
                 return; //Dont draw on header
             }
-            else if (e.ColumnIndex == findShearZoneIdColumn(datagridview1))
+            else if (e.ColumnIndex == getColorColumnIndex(datagridview1))
             {
                 // Get the cell bounds (use full rectangle so hatch covers full cell)
                 Rectangle bounds = e.CellBounds;
@@ -511,7 +499,7 @@ namespace CyveVik
                 bounds.Height -= 1;
 
                 // Draw the hatch over the entire cell
-                using (HatchBrush hatchBrush = getHatchBrush(e.RowIndex, datagridview1))
+                using (HatchBrush hatchBrush = getNewHatchBrush(datagridview1, e))
                 {
                     e.Graphics.FillRectangle(hatchBrush, bounds);
                 }

@@ -1,15 +1,15 @@
 using System;
 using System.Linq;
 using LinearProgramming;
-using LinearProgramming.StringerModel;
+using static LinearProgramming.StringerModel;
 
 #region "For PDF-Print Settings"
-using PdfPlot.SettingsCyveVik;
+using static PdfPlot.SettingsCyveVik;
 #endregion
 
-using GenerelFunctions.VariablesCyveVik;
-using LinearProgramming.Reinforcement.Settings;
-using CyveVik.Library.Variables;
+using static GenerelFunctions.VariablesCyveVik;
+using static LinearProgramming.Reinforcement.Settings;
+using static CyveVik.Library.Variables;
 namespace CyveVik
 {
     //Klasse der alle Informationen des Modells enthält
@@ -164,11 +164,11 @@ namespace CyveVik
                 // active one becomes Normal; no other types come out of an upgrade.
                 if (OldsavedData.Model.Stringers[i].Active == false)
                 {
-                    Stringer.Type = LinearProgramming.StringerType.Shear;
+                    Stringer.Type = LinearProgramming.StringerType.Inactive;
                 }
                 else
                 {
-                    Stringer.Type = LinearProgramming.StringerType.Normal;
+                    Stringer.Type = LinearProgramming.StringerType.Active;
                 }
 
 

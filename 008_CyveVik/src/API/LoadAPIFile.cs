@@ -631,14 +631,14 @@ namespace CyveVik.API
             LinearProgramming.StringerType stringerType;
             switch (APIStringerType)
             {
-                case CyveVikAPI.Enums.StringerType.Concrete:
-                    stringerType = LinearProgramming.StringerType.Concrete;
+                case CyveVikAPI.Enums.StringerType.Active:
+                    stringerType = LinearProgramming.StringerType.Active;
                     break;
-                case CyveVikAPI.Enums.StringerType.Timber:
-                    stringerType = LinearProgramming.StringerType.Timber;
+                case CyveVikAPI.Enums.StringerType.Inactive:
+                    stringerType = LinearProgramming.StringerType.Inactive;
                     break;
-                case CyveVikAPI.Enums.StringerType.Steel:
-                    stringerType = LinearProgramming.StringerType.Steel;
+                case CyveVikAPI.Enums.StringerType.CompressionOnly:
+                    stringerType = LinearProgramming.StringerType.CompressionOnly;
                     break;
                 default:
                     throw new Exception("StringerType not known.");

@@ -268,8 +268,8 @@ namespace CyveVik.API
             var result = new List<CyveVikAPI.Models.APINodeReactionModel>();
             foreach (LoadCombination lc in StringerModel.LoadCombinations)
             {
-                result.AddRange(getLoadCombinationNodeReactions(lc, CalculationResultType.Initial));
-                result.AddRange(getLoadCombinationNodeReactions(lc, CalculationResultType.Modified));
+                result.AddRange(getLoadCombinationNodeReactions(lc, CalculationResultType.InitialSolution));
+                result.AddRange(getLoadCombinationNodeReactions(lc, CalculationResultType.ModifiedSolution));
             }
             return result;
         }
@@ -279,8 +279,8 @@ namespace CyveVik.API
             var result = new List<CyveVikAPI.Models.APIStringerReactionModel>();
             foreach (LoadCombination lc in StringerModel.LoadCombinations)
             {
-                result.AddRange(getLoadCombinationStringerReactions(lc, CalculationResultType.Initial));
-                result.AddRange(getLoadCombinationStringerReactions(lc, CalculationResultType.Modified));
+                result.AddRange(getLoadCombinationStringerReactions(lc, CalculationResultType.InitialSolution));
+                result.AddRange(getLoadCombinationStringerReactions(lc, CalculationResultType.ModifiedSolution));
             }
             return result;
         }
@@ -291,8 +291,8 @@ namespace CyveVik.API
 
             foreach (LoadCombination lc in StringerModel.LoadCombinations)
             {
-                result.AddRange(getLoadCombinationStringerForces(lc, CalculationResultType.Initial));
-                result.AddRange(getLoadCombinationStringerForces(lc, CalculationResultType.Modified));
+                result.AddRange(getLoadCombinationStringerForces(lc, CalculationResultType.InitialSolution));
+                result.AddRange(getLoadCombinationStringerForces(lc, CalculationResultType.ModifiedSolution));
             }
             return result;
         }
@@ -303,8 +303,8 @@ namespace CyveVik.API
 
             foreach (LoadCombination lc in StringerModel.LoadCombinations)
             {
-                result.AddRange(getLoadCombinationShearResults(lc, CalculationResultType.Initial));
-                result.AddRange(getLoadCombinationShearResults(lc, CalculationResultType.Modified));
+                result.AddRange(getLoadCombinationShearResults(lc, CalculationResultType.InitialSolution));
+                result.AddRange(getLoadCombinationShearResults(lc, CalculationResultType.ModifiedSolution));
             }
             return result;
         }
@@ -565,9 +565,9 @@ namespace CyveVik.API
         {
             switch (calculationResultType)
             {
-                case CalculationResultType.Initial:
+                case CalculationResultType.InitialSolution:
                     return initialObject;
-                case CalculationResultType.Modified:
+                case CalculationResultType.ModifiedSolution:
                     return modifiedObject;
                 default:
                     throw new NotImplementedException();
@@ -582,17 +582,17 @@ namespace CyveVik.API
         {
             // This starting value is always overwritten or the switch throws. It exists only so
             // the variable is definitely assigned.
-            CyveVikAPI.Enums.StringerType resultStringerType = CyveVikAPI.Enums.StringerType.Desigh;
+            CyveVikAPI.Enums.StringerType resultStringerType = CyveVikAPI.Enums.StringerType.Active;
             switch (stringerType)
             {
-                case LinearProgramming.StringerType.Desigh:
-                    resultStringerType = CyveVikAPI.Enums.StringerType.Desigh;
+                case LinearProgramming.StringerType.Active:
+                    resultStringerType = CyveVikAPI.Enums.StringerType.Active;
                     break;
-                case LinearProgramming.StringerType.Check:
-                    resultStringerType = CyveVikAPI.Enums.StringerType.Check;
+                case LinearProgramming.StringerType.Inactive:
+                    resultStringerType = CyveVikAPI.Enums.StringerType.Inactive;
                     break;
-                case LinearProgramming.StringerType.Existing:
-                    resultStringerType = CyveVikAPI.Enums.StringerType.Existing;
+                case LinearProgramming.StringerType.CompressionOnly:
+                    resultStringerType = CyveVikAPI.Enums.StringerType.CompressionOnly;
                     break;
                 default:
                     throw new Exception("StringerType not implemented.");

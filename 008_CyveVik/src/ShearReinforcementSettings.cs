@@ -1,0 +1,79 @@
+using System;
+using System.Drawing;
+using System.Windows.Forms;
+using LinearProgramming;
+using Variables = CyveVik.Library.Variables;
+
+namespace CyveVik
+{
+    /// <summary>
+    /// Edits the settings the shear reinforcement uses: the number of rebar meshes, the least rebar
+    /// diameter and the largest spacing (in the reinforcement unit), and the largest cot θ. A value
+    /// that does not parse, or is not positive, leaves that setting as it was.
+    /// </summary>
+    public class ShearReinforcementSettings : Form
+    {
+        private readonly TextBox textBoxMeshes = new TextBox { Width = 80 };
+        private readonly TextBox textBoxMinDiameter = new TextBox { Width = 80 };
+        private readonly TextBox textBoxMaxSpacing = new TextBox { Width = 80 };
+        private readonly TextBox textBoxMaxCotTheta = new TextBox { Width = 80 };
+
+        public ShearReinforcementSettings()
+        {
+            Text = "Shear Reinforcement Settings";
+            FormBorderStyle = FormBorderStyle.FixedDialog;
+            StartPosition = FormStartPosition.CenterParent;
+            MaximizeBox = false;
+            MinimizeBox = false;
+            AutoSize = true;
+            AutoSizeMode = AutoSizeMode.GrowAndShrink;
+
+            var settings = StringerModel.ReinforcementSettings;
+            textBoxMeshes.Text = settings.nRebarMeshes.ToString();
+            textBoxMinDiameter.Text = Variables.UnitReinforcement.ConvertToUnit(settings.MinShearRebarDiameter);
+            textBoxMaxSpacing.Text = Variables.UnitReinforcement.ConvertToUnit(settings.MaxRebarSpacing);
+            textBoxMaxCotTheta.Text = settings.MaxCotTheta.ToString();
+
+            string unit = Variables.UnitReinforcement.Unit;
+            TableLayoutPanel table = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, Padding = new Padding(8) };
+            table.Controls.Add(new Label { Text = "Number of rebar meshes", AutoSize = true, Anchor = AnchorStyles.Left });
+            table.Controls.Add(textBoxMeshes);
+            table.Controls.Add(new Label { Text = $"Minimum rebar diameter [{unit}]", AutoSize = true, Anchor = AnchorStyles.Left });
+            table.Controls.Add(textBoxMinDiameter);
+            table.Controls.Add(new Label { Text = $"Maximum rebar spacing [{unit}]", AutoSize = true, Anchor = AnchorStyles.Left });
+            table.Controls.Add(textBoxMaxSpacing);
+            table.Controls.Add(new Label { Text = "Maximum cot θ", AutoSize = true, Anchor = AnchorStyles.Left });
+            table.Controls.Add(textBoxMaxCotTheta);
+
+            Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
+            ok.Click += buttonOK_Click;
+            Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
+            table.Controls.Add(ok);
+            table.Controls.Add(cancel);
+            AcceptButton = ok;
+            CancelButton = cancel;
+            Controls.Add(table);
+        }
+
+        private void buttonOK_Click(object sender, EventArgs e)
+        {
+            var settings = StringerModel.ReinforcementSettings;
+            if (int.TryParse(textBoxMeshes.Text, out int meshes) && meshes > 0)
+            {
+                settings.nRebarMeshes = meshes;
+            }
+            if (double.TryParse(textBoxMinDiameter.Text, out double minDiameter) && minDiameter > 0)
+            {
+                settings.MinShearRebarDiameter = Variables.UnitReinforcement.ConvertToSI(minDiameter);
+            }
+            if (double.TryParse(textBoxMaxSpacing.Text, out double maxSpacing) && maxSpacing > 0)
+            {
+                settings.MaxRebarSpacing = Variables.UnitReinforcement.ConvertToSI(maxSpacing);
+            }
+            if (double.TryParse(textBoxMaxCotTheta.Text, out double maxCotTheta) && maxCotTheta > 0)
+            {
+                settings.MaxCotTheta = maxCotTheta;
+            }
+        }
+    }
+}
