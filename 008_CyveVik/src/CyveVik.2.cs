@@ -270,8 +270,10 @@ namespace CyveVik
                     DataGridViewComboBoxColumn comboboxColumn = this.InputStringerSupports.Columns[2] as DataGridViewComboBoxColumn;
 
                     // The combobox list is rebuilt from DistributedBedingList every time an edit
-                    // starts, so entries added since the last edit appear in the list.
-                    comboboxColumn.DataSource = LinearProgramming.StringerModel.DistributedBedingList.Keys.ToList();
+                    // starts, so entries added since the last edit appear in the list. The designer's
+                    // columns are text columns, which have no list.
+                    if (comboboxColumn != null)
+                        comboboxColumn.DataSource = LinearProgramming.StringerModel.DistributedBedingList.Keys.ToList();
 
                     Drawings.DrawStringerNumbers(true, true);
                     break;
@@ -283,10 +285,13 @@ namespace CyveVik
                     DataGridViewComboBoxColumn comboboxColumn123 = this.InputStringerLoads.Columns[1] as DataGridViewComboBoxColumn;
                     // The data source and display member are cleared before the new StringerList
                     // keys are assigned, so the column rebinds to the new list.
-                    comboboxColumn123.DataSource = null;
-                    comboboxColumn123.DisplayMember = null;
+                    if (comboboxColumn123 != null)
+                    {
+                        comboboxColumn123.DataSource = null;
+                        comboboxColumn123.DisplayMember = null;
 
-                    comboboxColumn123.DataSource = LinearProgramming.StringerModel.StringerList.Keys.ToList();
+                        comboboxColumn123.DataSource = LinearProgramming.StringerModel.StringerList.Keys.ToList();
+                    }
 
                     Drawings.DrawStringerNumbers(true);
 
