@@ -1,8 +1,9 @@
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Shapes;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.Rendering;
-using PdfSharp.Pdf;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.MigraDoc.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.Rendering;
+using PdfSharpCore.Pdf;
 using CyveVik.Library;
 using System;
 using System.Diagnostics;
@@ -19,6 +20,7 @@ namespace PdfPlot
     public class BuildPdf
     {
         static string DirectoryPath = Variables.AppDataFolder;
+        static readonly ReportFontResolver fontResolver = new ReportFontResolver();
 
         public static double PageWidth { get; private set; } = 21;
         public static double PageHeight { get; private set; } = 29.7;
@@ -45,6 +47,12 @@ namespace PdfPlot
             LicensType = LicensType1;
 
             UserName = userName;
+
+            // MigraDocCore reads every image (here and in the callers' AddImage) through this source,
+            // and the fonts through this resolver.
+            if (ImageSource.ImageSourceImpl == null)
+                ImageSource.ImageSourceImpl = new PdfSharpCore.Utils.ImageSharpImageSource<SixLabors.ImageSharp.PixelFormats.Rgba32>();
+            PdfSharpCore.Fonts.GlobalFontSettings.FontResolver = fontResolver;
 
             document = new Document();
 
@@ -109,7 +117,7 @@ namespace PdfPlot
                 {
                     // The true argument renders with Unicode, so names and text outside ANSI print
                     // correctly.
-                    PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true, PdfFontEmbedding.Default);
+                    PdfDocumentRenderer pdfRenderer = new PdfDocumentRenderer(true);
                     pdfRenderer.Document = document;
                     pdfRenderer.RenderDocument();
 
@@ -205,8 +213,11 @@ namespace PdfPlot
             {
                 // The logo is written to the app data folder because the image is added by file
                 // path. The file is overwritten on every document setup.
-                Settings.LogoImage.Save(DirectoryPath + "Logo");
-                image = cell.AddImage(DirectoryPath + "Logo");
+                // Through a stream, so the path goes the same way as when the image is read back
+                // (under Mono, GDI+ writes a path with backslashes as it stands).
+                using (FileStream stream = File.Create(DirectoryPath + "Logo"))
+                    Settings.LogoImage.Save(stream, System.Drawing.Imaging.ImageFormat.Png);
+                image = cell.AddImage(ImageSource.FromFile(DirectoryPath + "Logo"));
                 image.Width = minLogoSize.ToString() + "cm";
                 modif = 1;
             }
@@ -252,19 +263,19 @@ namespace PdfPlot
             Row row = table.AddRow();
 
             Cell cell = row.Cells[0];
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
 
             // This image is read from the app data folder by a fixed name, so a file called
             // ProgramLogo must already be there.
-            image = cell.AddImage(DirectoryPath + "ProgramLogo");
+            image = cell.AddImage(ImageSource.FromFile(DirectoryPath + "ProgramLogo"));
             image.Width = "1.2cm";
 
             cell = row.Cells[1];
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             cell.AddParagraph(String.Format(Variables.ProgramName + "\n Version {0}\nwww.product-site.example", Variables.CyveVikVersion));
 
             cell = row.Cells[2];
-            cell.VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+            cell.VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             paragraph = cell.AddParagraph(LicensType);
             paragraph = cell.AddParagraph("");
 
@@ -292,7 +303,7 @@ namespace PdfPlot
             Row row = table.AddRow();
             for (int i = 0; i < TableWidth.Length; i++)
             {
-                row.Cells[i].VerticalAlignment = MigraDoc.DocumentObjectModel.Tables.VerticalAlignment.Center;
+                row.Cells[i].VerticalAlignment = MigraDocCore.DocumentObjectModel.Tables.VerticalAlignment.Center;
             }
             return table;
         }
@@ -319,13 +330,13 @@ namespace PdfPlot
 
             return pageSize;
         }
-        static MigraDoc.DocumentObjectModel.Orientation PageOrientation()
+        static MigraDocCore.DocumentObjectModel.Orientation PageOrientation()
         {
-            MigraDoc.DocumentObjectModel.Orientation pageOrientation = MigraDoc.DocumentObjectModel.Orientation.Portrait;
+            MigraDocCore.DocumentObjectModel.Orientation pageOrientation = MigraDocCore.DocumentObjectModel.Orientation.Portrait;
 
             if (SettingsCyveVik.PageLandscape)
             {
-                pageOrientation = MigraDoc.DocumentObjectModel.Orientation.Landscape;
+                pageOrientation = MigraDocCore.DocumentObjectModel.Orientation.Landscape;
             }
 
             return pageOrientation;
@@ -341,7 +352,7 @@ namespace PdfPlot
                 double width = 21;
                 double height = 29.7;
 
-                if (document.DefaultPageSetup.Orientation == MigraDoc.DocumentObjectModel.Orientation.Landscape)
+                if (document.DefaultPageSetup.Orientation == MigraDocCore.DocumentObjectModel.Orientation.Landscape)
                 {
                     PageWidth = height;
                     PageHeight = width;
@@ -357,7 +368,7 @@ namespace PdfPlot
                 double height = 29.7;
                 double width = 42;
 
-                if (document.DefaultPageSetup.Orientation == MigraDoc.DocumentObjectModel.Orientation.Landscape)
+                if (document.DefaultPageSetup.Orientation == MigraDocCore.DocumentObjectModel.Orientation.Landscape)
                 {
                     PageWidth = width;
                     PageHeight = height;
