@@ -32,6 +32,10 @@ namespace LinearProgramming
         public static List<Node> Nodes { get; private set; } = new List<Node>();
         public static List<Stringer> Stringers { get; private set; } = new List<Stringer>();
         public static List<ShearField> ShearFields { get; private set; } = new List<ShearField>();
+        // Stringers by number, for the grids' combo boxes: those that can take a load, and those
+        // that can take a distributed boundary condition (a stringer support).
+        public static Dictionary<string, Stringer> StringerList => Enumerable.Range(0, Stringers.Count).ToDictionary(i => i.ToString(), i => Stringers[i]);
+        public static Dictionary<string, Stringer> DistributedBedingList => StringerList;
         public static ObservableCollection<NodeSupport> NodeSupports { get; set; } = new ObservableCollection<NodeSupport>();
         public static ObservableCollection<StringerSupport> StringerSupports { get; set; } = new ObservableCollection<StringerSupport>();
         public static ObservableCollection<ShearFieldLimitGroupModel> ShearFieldLimitGroups = new ObservableCollection<ShearFieldLimitGroupModel>();

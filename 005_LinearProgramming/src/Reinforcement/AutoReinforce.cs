@@ -1,4 +1,3 @@
-using GalmeVo.Library.FiniteElements;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,4 +1,4 @@
-using CyveVik.Library.Variables;
+using static CyveVik.Library.Variables;
 using System;
 
 namespace LinearProgramming.Reinforcement

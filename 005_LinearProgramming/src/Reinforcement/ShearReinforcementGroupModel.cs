@@ -1,7 +1,5 @@
 using LinearProgramming.Helpers;
-using CyveVik.FEAModel;
-using CyveVik.Library.Variables;
-using CyveVik.StringerData;
+using static CyveVik.Library.Variables;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,5 +1,5 @@
 using LinearProgramming.Helpers;
-using CyveVik.Library.Variables;
+using static CyveVik.Library.Variables;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
