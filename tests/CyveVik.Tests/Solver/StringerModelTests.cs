@@ -69,7 +69,15 @@ namespace CyveVik.Tests.Solver
                 sumY += fy;
                 moment += node.x() * fy - node.y() * fx;
             }
-            for (int i = n2; i < f.Length; i++) Assert.Equal(0, f[i], 6);
+            foreach (Stringer s in StringerModel.Stringers)
+            {
+                double load = lc.GetStringerLoad(s)?.F ?? 0;
+                Assert.Equal(-load, f[n2 + s.Index], 6);
+                bool vertical = s.Orientation == Orientation.Vertical;
+                sumX += vertical ? 0 : load;
+                sumY += vertical ? load : 0;
+                moment += vertical ? s.GetNode1.x() * load : -s.GetNode1.y() * load;
+            }
             Assert.Equal(0, sumX, 6);
             Assert.Equal(0, sumY, 6);
             Assert.Equal(0, moment, 6);
@@ -87,6 +95,8 @@ namespace CyveVik.Tests.Solver
             Assert.Equal(50, lc.InitialSolution.GetNodeReaction(StringerModel.Nodes[6]).FyReaction, 6);
             Assert.Equal(50, lc.InitialSolution.GetNodeReaction(StringerModel.Nodes[8]).FyReaction, 6);
             Assert.False(lc.ModifiedSolution.Calculated);
+            // The last goal, the peak shear, spreads the 50 kN of each half evenly over its two fields.
+            Assert.All(lc.InitialSolution.ShearFieldResults, q => Assert.Equal(25.0 / 3, Math.Abs(q.ShearForce), 6));
         }
 
         [Fact]
@@ -151,6 +161,21 @@ namespace CyveVik.Tests.Solver
                 StringerResult r = lc.InitialSolution.GetStringerResult(StringerModel.Stringers[i]);
                 Assert.InRange(Math.Max(r.StringerForce1, r.StringerForce2), double.MinValue, 1e-9);
             }
+        }
+
+        [Fact]
+        public void StringerLoad_IsCarriedAlongItsStringer()
+        {
+            LoadCombination lc = Wall();
+            var load = new StringerLoad();
+            lc.StringerLoads.Add(load);
+            load.Stringer = StringerModel.Stringers[4];
+            load.F = 30;
+
+            StringerModel.solve(null, null);
+
+            AssertEquilibrium(lc.InitialSolution, lc);
+            Assert.Equal(-30, lc.InitialSolution.GetNodeReaction(StringerModel.Nodes[6]).FxReaction, 6);
         }
 
         [Fact]
