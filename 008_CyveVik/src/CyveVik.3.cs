@@ -235,7 +235,7 @@ namespace CyveVik
                 {
                     // Outside the modelling view, AlreadyExisting stringers are collected but not
                     // highlighted. The menus below still read the unfiltered stringers list.
-                    if (ShowModelling.Checked || item.Type != StringerType.AlreadyExisting)
+                    if (ShowModelling.Checked || item.Type != StringerType.Inactive)
                     {
                         Drawings.SelectedStringers.Add(item.Index);
                     }
@@ -284,7 +284,7 @@ namespace CyveVik
 
                     // Item 1 is enabled when any stringer is not AlreadyExisting, or any shear
                     // field is active.
-                    if (stringers.Where(item => item.Type != StringerType.AlreadyExisting).Count() > 0 || shearFields.Where(item => item.Active).Count() > 0)
+                    if (stringers.Where(item => item.Type != StringerType.Inactive).Count() > 0 || shearFields.Where(item => item.Active).Count() > 0)
                     {
                         RemoveContextMenuStrip.Items[1].Enabled = true;
                     }
@@ -310,7 +310,7 @@ namespace CyveVik
                             ((ToolStripMenuItem)RemoveContextMenuStrip.Items[2]).DropDownItems[0].Enabled = false;
                         }
 
-                        if (stringers.Where(item => item.Type != StringerType.AlreadyExisting).Count() > 0)
+                        if (stringers.Where(item => item.Type != StringerType.Inactive).Count() > 0)
                         {
                             ((ToolStripMenuItem)RemoveContextMenuStrip.Items[2]).DropDownItems[1].Enabled = true;
                         }
@@ -319,7 +319,7 @@ namespace CyveVik
                             ((ToolStripMenuItem)RemoveContextMenuStrip.Items[2]).DropDownItems[1].Enabled = false;
                         }
 
-                        if (stringers.Where(item => item.Type != StringerType.Stiffener).Count() > 0)
+                        if (stringers.Where(item => item.Type != StringerType.CompressionOnly).Count() > 0)
                         {
                             ((ToolStripMenuItem)RemoveContextMenuStrip.Items[2]).DropDownItems[2].Enabled = true;
                         }
@@ -372,7 +372,7 @@ namespace CyveVik
                 // Shear groups need at least one active field or one stringer that is not
                 // AlreadyExisting. Otherwise no menu is shown.
                 if (shearFields.Where(item => item.Active).Count() > 0 ||
-                    stringers.Where(item => item.Type != StringerType.AlreadyExisting).Count() > 0)
+                    stringers.Where(item => item.Type != StringerType.Inactive).Count() > 0)
                 {
                     // The two group submenus are rebuilt from scratch each time, so they always
                     // match the current ShearFieldLimitGroups. Removing the old items also
@@ -469,7 +469,7 @@ namespace CyveVik
                 // The reinforcement menu needs a stringer that is not AlreadyExisting or an active
                 // shear field. The stringer items (0 and 1) and the shear-field items (2 and 3)
                 // are then enabled independently.
-                if (stringers.Where(item => item.Type != StringerType.AlreadyExisting).Count() > 0 ||
+                if (stringers.Where(item => item.Type != StringerType.Inactive).Count() > 0 ||
                     shearFields.Where(item => item.Active).Count() > 0)
                 {
                     // All four submenus are emptied before being refilled from the current
@@ -482,7 +482,7 @@ namespace CyveVik
                         }
                     }
 
-                    if (stringers.Where(item => item.Type != StringerType.AlreadyExisting).Count() > 0)
+                    if (stringers.Where(item => item.Type != StringerType.Inactive).Count() > 0)
                     {
                         ((ToolStripMenuItem)ReinforcementcontextMenuStrip.Items[0]).Enabled = true;
                         ((ToolStripMenuItem)ReinforcementcontextMenuStrip.Items[1]).Enabled = true;

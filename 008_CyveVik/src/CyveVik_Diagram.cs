@@ -1,14 +1,8 @@
 using LinearProgramming;
-using LinearProgramming.Getting_Started_with_Raddset;
 using LinearProgramming.LimitGroups;
-using LinearProgramming.LimitGroups.ShearFieldLimitGroups;
-using LinearProgramming.LimitGroups.StringerLimitGroups;
 using LinearProgramming.Reinforcement;
 using LinearProgramming.Results;
-using MigraDoc.DocumentObjectModel.Tables;
 using CyveVik.Library;
-using CyveVik.LinearProgramming.LimitGroups.ShearFieldLimitGroups;
-using CyveVik.LinearProgramming.LimitGroups.StringerLimitGroups;
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -502,7 +496,7 @@ namespace CyveVik
             // redraw shows no highlight.
             foreach (var index in Drawings.SelectedStringers)
             {
-                StringerModel.Stringers[index].Type = StringerType.NoStringer;
+                StringerModel.Stringers[index].Type = StringerType.Inactive;
             }
             Drawings.SelectedStringers.Clear();
             Drawings.SelectedShearFields.Clear();
@@ -529,7 +523,7 @@ namespace CyveVik
         {
             foreach (var index in Drawings.SelectedStringers)
             {
-                StringerModel.Stringers[index].Type = StringerType.NoStringer;
+                StringerModel.Stringers[index].Type = StringerType.Inactive;
             }
             for (int i = 0; i < StringerModel.ShearFields.Count; i++)
             {
@@ -547,7 +541,7 @@ namespace CyveVik
         {
             foreach (var index in Drawings.SelectedStringers)
             {
-                StringerModel.Stringers[index].Type = StringerType.Stringer;
+                StringerModel.Stringers[index].Type = StringerType.Active;
             }
             Drawings.SelectedStringers.Clear();
             Drawings.SelectedShearFields.Clear();
@@ -572,7 +566,7 @@ namespace CyveVik
         {
             foreach (var index in Drawings.SelectedStringers)
             {
-                StringerModel.Stringers[index].Type = StringerType.Stringer;
+                StringerModel.Stringers[index].Type = StringerType.Active;
             }
             for (int i = 0; i < StringerModel.ShearFields.Count; i++)
             {
@@ -591,7 +585,7 @@ namespace CyveVik
         {
             foreach (var index in Drawings.SelectedStringers)
             {
-                StringerModel.Stringers[index].Type = StringerType.CompressionOnlyStringer;
+                StringerModel.Stringers[index].Type = StringerType.CompressionOnly;
             }
 
             Drawings.SelectedStringers.Clear();
@@ -759,6 +753,33 @@ namespace CyveVik
             Drawings.SelectedShearFields.Clear();
             Drawings.SelectedStringers.Clear();
             DrawStringerModel(int.MaxValue, double.NaN, double.NaN, double.NaN, double.NaN);
+        }
+
+        /// <summary>
+        /// Hands the current row of one of the grids to its select helper (cyvevik.6.cs). Without
+        /// a current cell the row index is past the end, so the helper only clears the selection.
+        /// </summary>
+        internal static void SelectGridRow(DataGridView dataGridView)
+        {
+            DataGridViewCellCancelEventArgs e = new DataGridViewCellCancelEventArgs(0, dataGridView.CurrentCell?.RowIndex ?? int.MaxValue);
+            switch (dataGridView.Name)
+            {
+                case "InputStringerSupports":
+                    selectStringerSupport(e);
+                    break;
+                case "InputStringerLoads":
+                    selectStringerLoad(e);
+                    break;
+                case "dataGridViewStringerReinforcement":
+                    selectStringerReinforcementGroup(e);
+                    break;
+                case "dataGridViewModifyShear":
+                    selectShearFieldLimitGroup(e);
+                    break;
+                case "dataGridViewShearReinforcement":
+                    selectShearReinforcementGroup(e);
+                    break;
+            }
         }
     }
 }

@@ -11,6 +11,11 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms.DataVisualization.Charting;
+using LimitGroups = LinearProgramming.LimitGroups;
+using Loads = LinearProgramming.Loads;
+using Reinforcement = LinearProgramming.Reinforcement;
+using Results = LinearProgramming.Results;
+using Supports = LinearProgramming.Supports;
 
 namespace CyveVik
 {
@@ -208,7 +213,7 @@ namespace CyveVik
             // Shear fields are drawn first. Series added later are painted on top of them.
             DrawShearFields();
 
-            if (displayOptions.activeView == ActiveView.InputView)
+            if (displayOptions.activeView == ActiveView.Modelling)
             {
                 if (PDFPrintSpecialVersion)
                 {
@@ -236,7 +241,7 @@ namespace CyveVik
                 DrawMaxReinforcementUtilization(false);
                 DrawUnits(new List<GalmeVo.Library.Models.UnitModel> { Variables.UnitX, Variables.UnitF, Variables.UnitShear });
             }
-            else if (displayOptions.activeView == ActiveView.StructureView)
+            else if (displayOptions.activeView == ActiveView.ReactionsAndShearForces)
             {
                 DrawMeasurelines(false);
                 DrawStringers(true, true);
@@ -264,7 +269,7 @@ namespace CyveVik
                 DrawMaxReinforcementUtilization(false);
                 DrawUnits(new List<GalmeVo.Library.Models.UnitModel> { Variables.UnitX, Variables.UnitF, Variables.UnitShear });
             }
-            else if (displayOptions.activeView == ActiveView.ForcesView)
+            else if (displayOptions.activeView == ActiveView.StringerForces)
             {
                 DrawMeasurelines(false);
                 DrawResults(false, false, false, true, ShowModifiedSolution);
@@ -284,7 +289,7 @@ namespace CyveVik
                 DrawMaxReinforcementUtilization(false);
                 DrawUnits(new List<GalmeVo.Library.Models.UnitModel> { Variables.UnitX, Variables.UnitF });
             }
-            else if (displayOptions.activeView == ActiveView.ReinforcingView)
+            else if (displayOptions.activeView == ActiveView.Reinforcement)
             {
                 DrawMeasurelines(false);
                 DrawResults(false, ReinforcementSettings.ShowShearForces, false, false, ShowModifiedSolution);
@@ -362,7 +367,7 @@ namespace CyveVik
             {
                 for (int a = 0; a < StringerModel.Stringers.Count; a += 1)
                 {
-                    if (StringerModel.Stringers[a].Type != StringerType.Removed)
+                    if (StringerModel.Stringers[a].Type != StringerType.Inactive)
                     {
                         NodeList.Add(StringerModel.Stringers[a].Node1);
                         NodeList.Add(StringerModel.Stringers[a].Node2);
@@ -420,7 +425,7 @@ namespace CyveVik
             {
                 for (int a = 0; a < StringerModel.Stringers.Count; a += 1)
                 {
-                    if (StringerModel.Stringers[a].Type != StringerType.Removed)
+                    if (StringerModel.Stringers[a].Type != StringerType.Inactive)
                     {
                         NodeList.Add(StringerModel.Stringers[a].Node1);
                         NodeList.Add(StringerModel.Stringers[a].Node2);
@@ -456,11 +461,11 @@ namespace CyveVik
             List<int> StringerList = new List<int>();
             List<int> StringerCompressionOnlyList = new List<int>();
 
-            foreach (Stringer item in StringerModel.Stringers.Where(item => !(item.Type == StringerType.Removed)))
+            foreach (Stringer item in StringerModel.Stringers.Where(item => !(item.Type == StringerType.Inactive)))
             {
-                if (item.Orientation == Orientation.horizontal && Hoizontal)
+                if (item.Orientation == Orientation.Hoizontal && Hoizontal)
                 {
-                    if (item.Type == StringerType.OnlyTension)
+                    if (item.Type == StringerType.Active)
                     {
                         StringerList.Add(item.Index);
                     }
@@ -469,9 +474,9 @@ namespace CyveVik
                         StringerCompressionOnlyList.Add(item.Index);
                     }
                 }
-                else if (item.Orientation == Orientation.vertical && vertical)
+                else if (item.Orientation == Orientation.Vertical && vertical)
                 {
-                    if (item.Type == StringerType.OnlyTension)
+                    if (item.Type == StringerType.Active)
                     {
                         StringerList.Add(item.Index);
                     }
@@ -516,7 +521,7 @@ namespace CyveVik
 
                 for (int a = 0; a < StringerModel.Stringers.Count; a += 1)
                 {
-                    if (StringerModel.Stringers[a].Type != StringerType.Removed)
+                    if (StringerModel.Stringers[a].Type != StringerType.Inactive)
                     {
                         // The stringer's position in StringerModel.Stringers is used as its
                         // number. Stringers of type Removed are skipped, so the shown numbers can
@@ -555,6 +560,18 @@ namespace CyveVik
                 StringerNumberSeries.Name = "StringerNumbers";
                 chart1.Series.Add(StringerNumberSeries);
             }
+        }
+        /// <summary>
+        /// Selects the stringers, or shear fields, of the current row of a grid, through the
+        /// form's select helper for that grid.
+        /// </summary>
+        public static void SelectStringers(System.Windows.Forms.DataGridView dataGridView)
+        {
+            CyveVik.SelectGridRow(dataGridView);
+        }
+        public static void SelectShearFields(System.Windows.Forms.DataGridView dataGridView)
+        {
+            CyveVik.SelectGridRow(dataGridView);
         }
         /// <summary>
         /// Selected stringers are drawn as a 5-pixel translucent red overlay. With AllowSelection
@@ -718,11 +735,11 @@ namespace CyveVik
             {
                 if (vertical)
                 {
-                    Stringers.AddRange(StringerModel.Stringers.Where(item => item.Orientation == Orientation.vertical));
+                    Stringers.AddRange(StringerModel.Stringers.Where(item => item.Orientation == Orientation.Vertical));
                 }
                 if (hoizontal)
                 {
-                    Stringers.AddRange(StringerModel.Stringers.Where(item => item.Orientation == Orientation.horizontal));
+                    Stringers.AddRange(StringerModel.Stringers.Where(item => item.Orientation == Orientation.Hoizontal));
                 }
             }
 
@@ -1086,7 +1103,7 @@ namespace CyveVik
                         string ForceReaction = "";
                         if (item.GetCustomReaction(LoadCombination) != null)
                         {
-                            if (item.Stringer.Orientation == Orientation.horizontal)
+                            if (item.Stringer.Orientation == Orientation.Hoizontal)
                             {
                                 ForceReaction = Variables.UnitF.ConvertToUnit((double)item.GetCustomReaction(LoadCombination), false);
                                 angle = -(double)item.GetCustomReaction(LoadCombination) / MaxLoad;
@@ -1276,7 +1293,7 @@ namespace CyveVik
                                 if (state == 0)
                                 {
                                     // top
-                                    if (StringerModel.Stringers[StringerModel.ShearFields[PrevLeftIndex].StringerLeft].Type == StringerType.Removed && StringerModel.Nodes[StringerModel.Stringers[StringerModel.ShearFields[PrevLeftIndex].StringerLeft].Node1].x() > StringerModel.XCoordinates.Min())
+                                    if (StringerModel.Stringers[StringerModel.ShearFields[PrevLeftIndex].StringerLeft].Type == StringerType.Inactive && StringerModel.Nodes[StringerModel.Stringers[StringerModel.ShearFields[PrevLeftIndex].StringerLeft].Node1].x() > StringerModel.XCoordinates.Min())
                                     {
                                         // Fields are numbered row by row, so a step of 1 moves to
                                         // the horizontal neighbour.
@@ -1305,7 +1322,7 @@ namespace CyveVik
                                     if (state == 1)
                                     {
                                         // Right   
-                                        if (StringerModel.Stringers[StringerModel.ShearFields[PrevLeftIndex].StringerTop].Type == StringerType.Removed && StringerModel.Nodes[StringerModel.Stringers[StringerModel.ShearFields[PrevLeftIndex].StringerTop].Node1].y() < StringerModel.YCoordinates.Max())
+                                        if (StringerModel.Stringers[StringerModel.ShearFields[PrevLeftIndex].StringerTop].Type == StringerType.Inactive && StringerModel.Nodes[StringerModel.Stringers[StringerModel.ShearFields[PrevLeftIndex].StringerTop].Node1].y() < StringerModel.YCoordinates.Max())
                                         {
                                             // One grid row holds XCoordinates.Length - 1 fields,
                                             // so subtracting that count moves to the field in the
@@ -1334,7 +1351,7 @@ namespace CyveVik
                                         if (state == 2)
                                         {
                                             // Bottom
-                                            if (StringerModel.Stringers[StringerModel.ShearFields[PrevLeftIndex].StringerRight].Type == StringerType.Removed && StringerModel.Nodes[StringerModel.Stringers[StringerModel.ShearFields[PrevLeftIndex].StringerTop].Node2].x() < StringerModel.XCoordinates.Max())
+                                            if (StringerModel.Stringers[StringerModel.ShearFields[PrevLeftIndex].StringerRight].Type == StringerType.Inactive && StringerModel.Nodes[StringerModel.Stringers[StringerModel.ShearFields[PrevLeftIndex].StringerTop].Node2].x() < StringerModel.XCoordinates.Max())
                                             {
                                                 PrevLeftIndex += 1;
                                                 state = 1;
@@ -1354,7 +1371,7 @@ namespace CyveVik
                                             if (state == 3)
                                             {
                                                 // Left
-                                                if (StringerModel.Stringers[StringerModel.ShearFields[PrevLeftIndex].StringerBottom].Type == StringerType.Removed && StringerModel.Nodes[StringerModel.Stringers[StringerModel.ShearFields[PrevLeftIndex].StringerBottom].Node2].y() > StringerModel.YCoordinates.Min())
+                                                if (StringerModel.Stringers[StringerModel.ShearFields[PrevLeftIndex].StringerBottom].Type == StringerType.Inactive && StringerModel.Nodes[StringerModel.Stringers[StringerModel.ShearFields[PrevLeftIndex].StringerBottom].Node2].y() > StringerModel.YCoordinates.Min())
                                                 {
                                                     // This adds one row of fields, XCoordinates.Length -
                                                     // 1 of them, which is the reverse of the step in
@@ -1544,7 +1561,7 @@ namespace CyveVik
                         string Load = Variables.UnitF.ConvertToUnit(Math.Abs(item.F), false);
                         // Loads on horizontal stringers are drawn at 90° and loads on vertical
                         // stringers at 0°. The arrow sits at the stringer midpoint.
-                        if (item.Stringer.Orientation == Orientation.horizontal)
+                        if (item.Stringer.Orientation == Orientation.Hoizontal)
                         {
                             Angle = 90;
                         }

@@ -2,14 +2,16 @@ using System;
 using System.Collections.Generic;
 using System.Drawing;
 using System.Windows.Forms.DataVisualization.Charting;
-using MigraDoc.DocumentObjectModel;
-using MigraDoc.DocumentObjectModel.Tables;
-using MigraDoc.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel;
+using MigraDocCore.DocumentObjectModel.Tables;
+using MigraDocCore.DocumentObjectModel.Shapes;
+using MigraDocCore.DocumentObjectModel.MigraDoc.DocumentObjectModel.Shapes;
 using CyveVik.Library;
 using System.Windows.Forms;
-using Color = MigraDoc.DocumentObjectModel.Color;
-using Colors = MigraDoc.DocumentObjectModel.Colors;
-using Image = MigraDoc.DocumentObjectModel.Shapes.Image;
+using Color = MigraDocCore.DocumentObjectModel.Color;
+using Colors = MigraDocCore.DocumentObjectModel.Colors;
+using Image = MigraDocCore.DocumentObjectModel.Shapes.Image;
+using Reinforcement = LinearProgramming.Reinforcement;
 using LinearProgramming;
 using System.Threading.Tasks;
 using PolyLicense.WinFormsLibrary;
@@ -50,6 +52,7 @@ namespace CyveVik
             }
 
             string ProgramLogoSti = DirectoryPath + ProgramLogo;
+            ImageSource.ImageSourceImpl ??= new PdfSharpCore.Utils.ImageSharpImageSource<SixLabors.ImageSharp.PixelFormats.Rgba32>();
             PdfPlot.BuildPdf.SetupPDFDocument(title, Description, programName, ProgramLogoSti, _licenseService.GetUser().UserName, (await _licenseService.GetLicense()).GetLicenseDescription());
 
             // The previous Temp folder is removed with everything in it so that images from an
@@ -88,7 +91,7 @@ namespace CyveVik
                 for (int i = 0; i < StringerModel.LoadCombinations.Count; i++)
                 {
                     DisplayOptions displayOptions = new DisplayOptions();
-                    displayOptions.activeView = ActiveView.Input;
+                    displayOptions.activeView = ActiveView.Modelling;
                     // All drawing calls share the single chart1 and axis charts, so every chart
                     // has to be saved to disk before the next drawing call overwrites it.
                     Drawings.DrawStringerCharts(StringerModel.LoadCombinations[i], StringerModel.ReinforcementSettings, displayOptions, true, chart1, chartAxisX, chartAxisY, panel1, 0, double.NaN, double.NaN, double.NaN, double.NaN, true);
@@ -124,7 +127,7 @@ namespace CyveVik
             if (StringerModel.CalculatedModifiedSolution)
             {
                 DisplayOptions displayOptions = new DisplayOptions();
-                displayOptions.activeView = ActiveView.Results;
+                displayOptions.activeView = ActiveView.ReactionsAndShearForces;
                 // A new empty LoadCombination is passed because this view shows shear field limit
                 // groups rather than results of any particular combination.
                 Drawings.DrawStringerCharts(new LoadCombination(), StringerModel.ReinforcementSettings, displayOptions, true, chart1, chartAxisX, chartAxisY, panel1, 0, double.NaN, double.NaN, double.NaN, double.NaN, false);
@@ -193,7 +196,7 @@ namespace CyveVik
             if (PdfPlot.SettingsCyveVik.ShowNodeNumbers)
             {
                 DisplayOptions displayOptions = new DisplayOptions();
-                displayOptions.activeView = ActiveView.Input;
+                displayOptions.activeView = ActiveView.Modelling;
                 // Numbering views are drawn on the maximum envelope, because only the geometry is
                 // needed and that combination exists once the model is solved.
                 Drawings.DrawStringerCharts(StringerModel.EnvelopeLoadCombinationMax, StringerModel.ReinforcementSettings, displayOptions, true, chart1, chartAxisX, chartAxisY, panel1, 0, double.NaN, double.NaN, double.NaN, double.NaN, true);
@@ -226,7 +229,7 @@ namespace CyveVik
             if (PdfPlot.SettingsCyveVik.ShowStringerNumbers)
             {
                 DisplayOptions displayOptions = new DisplayOptions();
-                displayOptions.activeView = ActiveView.Input;
+                displayOptions.activeView = ActiveView.Modelling;
                 Drawings.DrawStringerCharts(StringerModel.EnvelopeLoadCombinationMax, StringerModel.ReinforcementSettings, displayOptions, true, chart1, chartAxisX, chartAxisY, panel1, 0, double.NaN, double.NaN, double.NaN, double.NaN, true);
                 Drawings.DrawStringerNumbers(true, false);
 
@@ -255,7 +258,7 @@ namespace CyveVik
             if (PdfPlot.SettingsCyveVik.ShowShearFieldNumbers)
             {
                 DisplayOptions displayOptions = new DisplayOptions();
-                displayOptions.activeView = ActiveView.Input;
+                displayOptions.activeView = ActiveView.Modelling;
                 Drawings.DrawStringerCharts(StringerModel.EnvelopeLoadCombinationMax, StringerModel.ReinforcementSettings, displayOptions, true, chart1, chartAxisX, chartAxisY, panel1, 0, double.NaN, double.NaN, double.NaN, double.NaN, true);
                 Drawings.DrawShearFieldNumbers(true);
 
@@ -320,7 +323,7 @@ namespace CyveVik
             if (PdfPlot.SettingsCyveVik.ShowReactionsAndShear && (object)loadCombinations[i] != (object)StringerModel.EnvelopeLoadCombinationMin)
             {
                 DisplayOptions displayOptions = new DisplayOptions();
-                displayOptions.activeView = ActiveView.Results;
+                displayOptions.activeView = ActiveView.ReactionsAndShearForces;
                 Drawings.DrawStringerCharts(loadCombinations[i], StringerModel.ReinforcementSettings, displayOptions, true, chart1, chartAxisX, chartAxisY, panel1, 0, double.NaN, double.NaN, double.NaN, double.NaN, true);
 
                 string ImagePath = DirectoryPath + "Temp/StringerModelReactionsAndShear" + string.Format("{0}.png", i);
@@ -559,7 +562,7 @@ namespace CyveVik
             var ImageStringerModelRatio = System.Convert.ToDouble(ImageStringerModel.Height) / System.Convert.ToDouble(ImageStringerModel.Width);
 
             #region Add Image                
-            Image StringerModelImage = ModelTable.Rows[2].Cells[1].AddImage(ImagePath);
+            Image StringerModelImage = ModelTable.Rows[2].Cells[1].AddImage(ImageSource.FromFile(ImagePath));
             // This is the usable height to width ratio of the page: height less 8 and 1, over
             // width less 4 and 1.
             double DocumentRatio = (PdfPlot.BuildPdf.PageHeight - 8 - 1) / (PdfPlot.BuildPdf.PageWidth - 4 - 1);
@@ -578,7 +581,7 @@ namespace CyveVik
             #endregion
 
             // Row 3
-            Image AxisXImage = ModelTable.Rows[1].Cells[1].AddImage(AxisXImagePath);
+            Image AxisXImage = ModelTable.Rows[1].Cells[1].AddImage(ImageSource.FromFile(AxisXImagePath));
             // The X axis strip gets the same width as the model image, so tick positions line up
             // with the drawing.
             AxisXImage.Width = StringerModelImage.Width;
@@ -586,7 +589,7 @@ namespace CyveVik
 
 
             #region Add Y Axis and Image
-            Image AxisYImage = ModelTable.Rows[2].Cells[0].AddImage(AxisYImagePath);
+            Image AxisYImage = ModelTable.Rows[2].Cells[0].AddImage(ImageSource.FromFile(AxisYImagePath));
             // The Y axis strip is made as tall as the model image: its width × the pixel ratio. A
             // 15 cm wide, 0.75 ratio image gives 11.25 cm.
             AxisYImage.Height = (double)StringerModelImage.Width * ImageStringerModelRatio;

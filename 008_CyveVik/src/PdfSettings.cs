@@ -11,7 +11,7 @@ namespace CyveVik
 {
     public partial class PdfSettings : Form
     {
-        private readonly CyveVik.Services.CyveVikTrackingService _trackingService = CyveVik.Services.CyveVikTrackingService.GetInstance();
+        private readonly global::CyveVik.Services.CyveVikTrackingService _trackingService = global::CyveVik.Services.CyveVikTrackingService.GetInstance();
         private System.Windows.Forms.DataVisualization.Charting.Chart chartAxisX;
         private System.Windows.Forms.DataVisualization.Charting.Chart chartAxisY;
         private System.Windows.Forms.DataVisualization.Charting.Chart chart1;
@@ -72,7 +72,7 @@ namespace CyveVik
             SaveSettings();
             if (await _licenseService.GetLicense() == Enums.License.Starter)
             {
-                var UpgradeToFull = new CyveVik.UpgradeToFullVersion(true);
+                var UpgradeToFull = new global::CyveVik.UpgradeToFullVersion(true);
                 UpgradeToFull.ShowDialog();
             }
             else
@@ -80,8 +80,8 @@ namespace CyveVik
                 // Panel1 is resized to the just-validated image size before PdfCreate draws on it.
                 Panel1.Height = PdfPlot.SettingsCyveVik.PrintImageHeight;
                 Panel1.Width = PdfPlot.SettingsCyveVik.PrintImageWidth;
-                PdfPlot.PdfCreate newPDF = new PdfCreate();
-                await newPDF.PrintPDF(textBoxTitle.Text, richTextBoxDescription.Text, CyveVik.Library.Variables.ProgramName, "ProgramLogo", chartAxisX, chartAxisY, chart1, Panel1, filename);
+                PdfCreate newPDF = new PdfCreate();
+                await newPDF.PrintPDF(textBoxTitle.Text, richTextBoxDescription.Text, global::CyveVik.Library.Variables.ProgramName, "ProgramLogo", chartAxisX, chartAxisY, chart1, Panel1, filename);
             }
             this.Cursor = Cursors.Arrow;
             // Tracking runs whether a PDF was built or the upgrade dialog was shown. A null
@@ -127,7 +127,7 @@ namespace CyveVik
             try
             {
                 BinaryFormatter formatter = new BinaryFormatter();
-                using (FileStream stream = File.Open(CyveVik.Library.Variables.AppDataFolder + "ExportSettings.pss", FileMode.Open))
+                using (FileStream stream = File.Open(global::CyveVik.Library.Variables.AppDataFolder + "ExportSettings.pss", FileMode.Open))
                 {
                     Settings.SavedSettings set = (Settings.SavedSettings)formatter.Deserialize(stream);
                     Settings.Load(set, false);
@@ -149,11 +149,11 @@ namespace CyveVik
                 // renaming either control stops the icon from switching.
                 if (rb.Name == "radioButtonPortrait")
                 {
-                    pictureBoxPageOrientation.Image = CyveVik.Properties.Resources.IconPortrait;
+                    pictureBoxPageOrientation.Image = global::CyveVik.Properties.Resources.IconPortrait;
                 }
                 else if (rb.Name == "radioButtonLandscape")
                 {
-                    pictureBoxPageOrientation.Image = CyveVik.Properties.Resources.IconLandscape;
+                    pictureBoxPageOrientation.Image = global::CyveVik.Properties.Resources.IconLandscape;
                 }
             }
         }

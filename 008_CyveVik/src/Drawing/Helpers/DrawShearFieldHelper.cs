@@ -40,7 +40,7 @@ namespace CyveVik.Drawing.Helpers
                 {
                     if (activeleft == 0)
                     {
-                        if (StringerModel.Stringers[StringerModel.ShearFields[index].StringerLeft].Type == StringerType.external)
+                        if (StringerModel.Stringers[StringerModel.ShearFields[index].StringerLeft].Type == StringerType.Inactive)
                         {
                             if (StringerModel.Nodes[StringerModel.Stringers[StringerModel.ShearFields[index].StringerLeft].Node1].x() <= StringerModel.XCoordinates.Min())
                             {
@@ -71,7 +71,7 @@ namespace CyveVik.Drawing.Helpers
                     }
                     if (activeleft == 1)
                     {
-                        if (StringerModel.Stringers[StringerModel.ShearFields[index].StringerTop].Type == StringerType.external)
+                        if (StringerModel.Stringers[StringerModel.ShearFields[index].StringerTop].Type == StringerType.Inactive)
                         {
                             if (StringerModel.Nodes[StringerModel.Stringers[StringerModel.ShearFields[index].StringerTop].Node1].y() >= StringerModel.YCoordinates.Max())
                             {
@@ -103,7 +103,7 @@ namespace CyveVik.Drawing.Helpers
                     }
                     if (activeleft == 2)
                     {
-                        if (StringerModel.Stringers[StringerModel.ShearFields[index].StringerRight].Type == StringerType.external)
+                        if (StringerModel.Stringers[StringerModel.ShearFields[index].StringerRight].Type == StringerType.Inactive)
                         {
                             // The right-edge test reads Node2 of the top stringer, not the right
                             // stringer; its x is the panel's right edge.
@@ -134,7 +134,7 @@ namespace CyveVik.Drawing.Helpers
                     }
                     if (activeleft == 3)
                     {
-                        if (StringerModel.Stringers[StringerModel.ShearFields[index].StringerBottom].Type == StringerType.external)
+                        if (StringerModel.Stringers[StringerModel.ShearFields[index].StringerBottom].Type == StringerType.Inactive)
                         {
                             if (StringerModel.Nodes[StringerModel.Stringers[StringerModel.ShearFields[index].StringerBottom].Node2].y() <= StringerModel.YCoordinates.Min())
                             {

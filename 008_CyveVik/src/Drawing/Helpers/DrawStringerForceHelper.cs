@@ -78,7 +78,7 @@ namespace CyveVik.Drawing.Helpers
                 // External stringers are skipped. A stringer is also skipped when both forces
                 // display as zero in the current unit, so values that round to zero draw nothing
                 // and use no index.
-                if (stringer.Type != StringerType.external && (Math.Abs(Convert.ToDouble(Variables.UnitF.ConvertToUnit(ForceNode1, false))) != 0 || Math.Abs(Convert.ToDouble(Variables.UnitF.ConvertToUnit(ForceNode2, false))) != 0))
+                if (stringer.Type != StringerType.Inactive && (Math.Abs(Convert.ToDouble(Variables.UnitF.ConvertToUnit(ForceNode1, false))) != 0 || Math.Abs(Convert.ToDouble(Variables.UnitF.ConvertToUnit(ForceNode2, false))) != 0))
                 {
                     string seriesName = "StringerForce-" + i.ToString();
                     if (chart.Series.IsUniqueName(seriesName))
@@ -98,7 +98,7 @@ namespace CyveVik.Drawing.Helpers
                             stringerForceText.StringerY = Drawings.ScaleY(StringerModel.Nodes[stringer.Node1].y());
                             stringerForceText.StringerForce = ForceNode1;
                             stringerForceText.TextSize = Drawings.ChartSizeofText(Variables.UnitF.ConvertToUnit(ForceNode1, false), chart);
-                            if (stringer.Orientation == Orientation.internalX)
+                            if (stringer.Orientation == Orientation.Vertical)
                             {
                                 // The label moves by the same scaled offset as the diagram end, so
                                 // it sits at the tip of the force line.
@@ -121,7 +121,7 @@ namespace CyveVik.Drawing.Helpers
                             stringerForceText.StringerForce = ForceNode2;
                             stringerForceText.TextSize = Drawings.ChartSizeofText(Variables.UnitF.ConvertToUnit(ForceNode2, false), chart);
 
-                            if (stringer.Orientation == Orientation.internalX)
+                            if (stringer.Orientation == Orientation.Vertical)
                             {
                                 stringerForceText.StringerX += OffsetX * ForceNode2 / StringerFText;
                             }
@@ -132,7 +132,7 @@ namespace CyveVik.Drawing.Helpers
                             StringerForceText.Add(stringerForceText);
                         }
 
-                        if (stringer.Orientation == Orientation.internalX)
+                        if (stringer.Orientation == Orientation.Vertical)
                         {
                             StringerArrow.Points.AddXY(Drawings.ScaleX(StringerModel.Nodes[stringer.Node1].x()), Drawings.ScaleY(StringerModel.Nodes[stringer.Node1].y()));
                             StringerArrow.Points.AddXY(Drawings.ScaleX(StringerModel.Nodes[stringer.Node1].x()) + OffsetX * ForceNode1 / StringerFText,
@@ -159,7 +159,7 @@ namespace CyveVik.Drawing.Helpers
                             StringerArrow.Points[StringerArrow.Points.Count - 2].Color = DrawingSettings.TensionColor;
                         }
 
-                        if (stringer.Orientation == Orientation.internalX)
+                        if (stringer.Orientation == Orientation.Vertical)
                         {
                             if (Convert.ToDouble(Variables.UnitF.ConvertToUnit(ForceNode1, false)) != 0 && Convert.ToDouble(Variables.UnitF.ConvertToUnit(ForceNode2, false)) != 0)
                             {
@@ -188,7 +188,7 @@ namespace CyveVik.Drawing.Helpers
                             }
                         }
 
-                        if (stringer.Orientation == Orientation.internalX)
+                        if (stringer.Orientation == Orientation.Vertical)
                         {
                             StringerArrow.Points.AddXY(Drawings.ScaleX(StringerModel.Nodes[stringer.Node2].x()) + OffsetX * ForceNode2 / StringerFText,
                                 Drawings.ScaleY(StringerModel.Nodes[stringer.Node2].y()));

@@ -10,7 +10,6 @@ using System.Linq;
 using LinearProgramming;
 using LinearProgramming.Results;
 using CyveVik.Drawing.Models;
-using LinearProgramming.Results.Interface;
 
 namespace CyveVik.Drawing.LabelGenerator
 {

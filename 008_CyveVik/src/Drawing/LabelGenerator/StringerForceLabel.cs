@@ -39,7 +39,7 @@ namespace CyveVik.Drawing.LabelGenerator
                     if (item.StringerForce >= 0) deltaX = item.TextSize[1] * 0.8;
                     else deltaX = -item.TextSize[1] * 0.5;
                 }
-                else if(item.Orientation == Orientation.Horizontal)
+                else if(item.Orientation == Orientation.Hoizontal)
                 {
                     angle = 0;
                     deltaX = 0;
@@ -59,7 +59,7 @@ namespace CyveVik.Drawing.LabelGenerator
                 StandardLabel.Font(DataLabel);
                 DataLabel.LabelForeColor = GetLabelForeColor(item.StringerForce);
 
-                DataLabel.Label = CyveVik.Library.Variables.UnitF.ConvertToUnit(item.StringerForce, false);
+                DataLabel.Label = global::CyveVik.Library.Variables.UnitF.ConvertToUnit(item.StringerForce, false);
 
                 SetMaxMinFontBold(DataLabel, item, MaxStringerForceText, MinStringerForceText);
 
