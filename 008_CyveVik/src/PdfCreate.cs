@@ -52,7 +52,6 @@ namespace CyveVik
             }
 
             string ProgramLogoSti = DirectoryPath + ProgramLogo;
-            ImageSource.ImageSourceImpl ??= new PdfSharpCore.Utils.ImageSharpImageSource<SixLabors.ImageSharp.PixelFormats.Rgba32>();
             PdfPlot.BuildPdf.SetupPDFDocument(title, Description, programName, ProgramLogoSti, _licenseService.GetUser().UserName, (await _licenseService.GetLicense()).GetLicenseDescription());
 
             // The previous Temp folder is removed with everything in it so that images from an
