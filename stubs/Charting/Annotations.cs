@@ -38,7 +38,8 @@ namespace System.Windows.Forms.DataVisualization.Charting
             else if ((alignment & 0x444) != 0) x -= width;
             if ((alignment & 0x070) != 0) y -= height / 2;
             else if ((alignment & 0x700) != 0) y -= height;
-            return new RectangleF(x, y, width, height);
+            // A negative size switches the annotation's orientation.
+            return RectangleF.FromLTRB(Math.Min(x, x + width), Math.Min(y, y + height), Math.Max(x, x + width), Math.Max(y, y + height));
         }
     }
 
