@@ -291,6 +291,8 @@ namespace CyveVik
                     throw new Exception();
                 // The index names the spacing between coordinate index and index + 1.
                 int index = Convert.ToInt16(annotation.Name.Split('-')[1]);
+                XCoordinates = StringerModel.XCoordinates;
+                YCoordinates = StringerModel.YCoordinates;
                 if (annotation.Name.Split('-')[0] == "AMV")
                 {
                     double[] newXCoordinates = new double[StringerModel.XCoordinates.Length];
