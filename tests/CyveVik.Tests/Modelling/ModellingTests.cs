@@ -124,5 +124,68 @@ namespace CyveVik.Tests.Modelling
                 Assert.Contains(host.Control<Chart>("chart1").Series["Nodes"].Points, point => point.XValue == 1.25 && point.YValues[0] == 4);
             }
         }
+
+        [Fact]
+        public void Chart1SelectionsEditStringersAndShearFieldsAndTheWheelAndScaleBarZoomAndRescale()
+        {
+            using (var host = new MainFormHost())
+            {
+                ClickIcon(host, "chart2", "AddColumnStringer-1");
+                var menu = host.Field<ContextMenuStrip>("RemoveContextMenuStrip");
+                ShearField field = StringerModel.ShearFields.Single(item => StringerModel.Stringers[item.StringerLeft].GetNode1.x() == 2 && StringerModel.Stringers[item.StringerTop].GetNode1.y() == 2);
+
+                // A crossing box (dragged right to left) inside the field takes the field alone.
+                Drag(host, 2.6, 1.6, 2.4, 1.4);
+                Assert.True(menu.Visible);
+                Assert.Equal(new[] { field.Index }, Drawings.SelectedShearFields);
+                Assert.Empty(Drawings.SelectedStringers);
+                host.Field<ToolStripMenuItem>("removeShearFieldsToolStripMenuItem").PerformClick();
+                Assert.False(field.Active);
+
+                // A window (left to right) round it takes the field and its four stringers; only adding is offered.
+                Drag(host, 1.9, 0.9, 3.1, 2.1);
+                Assert.Equal(4, Drawings.SelectedStringers.Count);
+                Assert.True(host.Field<ToolStripMenuItem>("addShearFieldsToolStripMenuItem").Enabled);
+                Assert.False(host.Field<ToolStripMenuItem>("addStringersToolStripMenuItem").Enabled);
+                host.Field<ToolStripMenuItem>("addShearFieldsToolStripMenuItem").PerformClick();
+                Assert.True(field.Active);
+
+                // A crossing box over the middle of a vertical stringer takes that stringer.
+                Drag(host, 1.1, 1.7, 0.9, 1.3);
+                Stringer stringer = StringerModel.Stringers[Drawings.SelectedStringers.Single()];
+                Assert.True(stringer.GetNode1.x() == 1 && stringer.GetNode2.x() == 1 && Math.Min(stringer.GetNode1.y(), stringer.GetNode2.y()) == 1);
+                host.Field<ToolStripMenuItem>("CompressionOnlyStringersToolStripMenuItem").PerformClick();
+                Assert.Equal(StringerType.CompressionOnly, stringer.Type);
+                Assert.True(Drawn(host, "StringerCompressionOnly-0"));
+
+                // The wheel zooms in about the cursor and back out to the whole wall, no further.
+                var chart1 = host.Control<Chart>("chart1");
+                double span = chart1.ChartAreas[0].AxisX.Maximum - chart1.ChartAreas[0].AxisX.Minimum;
+                host.Call("chart1_MouseWheel", chart1, At(chart1, 1, 1, delta: 120));
+                Assert.Equal(1, Drawings.Zoom);
+                Assert.True(chart1.ChartAreas[0].AxisX.Maximum - chart1.ChartAreas[0].AxisX.Minimum < span);
+                host.Call("chart1_MouseWheel", chart1, At(chart1, 1, 1, delta: -120));
+                host.Call("chart1_MouseWheel", chart1, At(chart1, 1, 1, delta: -120));
+                Assert.Equal(0, Drawings.Zoom);
+                Assert.Equal(span, chart1.ChartAreas[0].AxisX.Maximum - chart1.ChartAreas[0].AxisX.Minimum, 9);
+
+                // The scale bar at 0 draws the uneven bays evenly; at its end, true to size.
+                var scale = host.Control<TrackBar>("TrackScaleX");
+                scale.Value = 0;
+                host.Call("TrackScale_Scroll", scale, EventArgs.Empty);
+                double[] x = chart1.Series["Nodes"].Points.Select(point => point.XValue).Distinct().OrderBy(value => value).ToArray();
+                Assert.All(x.Skip(1).Select((value, i) => value - x[i]), bay => Assert.Equal(x[1] - x[0], bay, 9));
+                scale.Value = scale.Maximum;
+                host.Call("TrackScale_Scroll", scale, EventArgs.Empty);
+                Assert.Equal(StringerModel.XCoordinates, chart1.Series["Nodes"].Points.Select(point => point.XValue).Distinct().OrderBy(value => value));
+
+                // In the reactions view a drag opens the shear-group menu instead.
+                host.Control<RadioButton>("ShowReactionsAndShearForces").Checked = true;
+                menu.Close();
+                Drag(host, 1.9, 0.9, 3.1, 2.1);
+                Assert.True(host.Field<ContextMenuStrip>("ShearGroupsContextMenuStrip").Visible);
+                Assert.False(menu.Visible);
+            }
+        }
     }
 }
