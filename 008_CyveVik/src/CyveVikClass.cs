@@ -64,7 +64,7 @@ namespace CyveVik
 
             if (ShowModelling.Checked)
             {
-                LoadCombinationListBox.DataSource = LinearProgramming.StringerModel.LoadCombinations;
+                LoadCombinationListBox.DataSource = LinearProgramming.StringerModel.LoadCombinations.ToList();
             }
             else if (ShowReactionsAndShearForces.Checked)
             {
