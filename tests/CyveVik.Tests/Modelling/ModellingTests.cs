@@ -187,5 +187,54 @@ namespace CyveVik.Tests.Modelling
                 Assert.False(menu.Visible);
             }
         }
+
+        /// <summary>Answers the load combination dialog with a name, and message boxes with Yes (or OK).</summary>
+        private static IDisposable Answer(string name) => MainFormHost.Answer(form =>
+        {
+            var buttons = MainFormHost.AllControls(form).OfType<Button>().Select(button => button.Text.Replace("&", "")).ToList();
+            if (name != null && MainFormHost.AllControls(form).OfType<TextBox>().Any())
+                MainFormHost.AllControls(form).OfType<TextBox>().Single().Text = name;
+            MainFormHost.Press(form, buttons.Contains("Yes") ? "Yes" : "OK");
+        });
+
+        [Fact]
+        public void LoadCombinationsAreAddedRenamedAndDeletedWithTheListAndGridsFollowing()
+        {
+            using (var host = new MainFormHost())
+            {
+                var list = host.Control<ComboBox>("LoadCombinationListBox");
+                object PointLoadsShown() => typeof(System.Collections.ObjectModel.Collection<LinearProgramming.Loads.NodeLoad>)
+                    .GetProperty("Items", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(host.Control<DataGridView>("InputPointLoads").DataSource);
+
+                using (Answer("Wind"))
+                    host.Click("AddLoadCombinationButton_Click");
+                Assert.Equal(new[] { "Load Combination 1", "Wind" }, StringerModel.LoadCombinations.Select(item => item.Name));
+                Assert.Equal(1, list.SelectedIndex);
+                Assert.Same(StringerModel.LoadCombinations[1], StringerModel.SelectedLoadCombination);
+                Assert.Same(StringerModel.LoadCombinations[1].NodeLoads, PointLoadsShown());
+
+                using (Answer("Wind X"))
+                    host.Click("buttonEditLoadcombination_Click");
+                Assert.Equal("Wind X", StringerModel.LoadCombinations[1].Name);
+                Assert.Equal("Wind X", list.GetItemText(list.SelectedItem));
+
+                list.SelectedIndex = 0;
+                host.Call("LoadCombinationListBox_SelectionChangeCommitted", list, EventArgs.Empty);
+                Assert.Same(StringerModel.LoadCombinations[0].NodeLoads, PointLoadsShown());
+                list.SelectedIndex = 1;
+                host.Call("LoadCombinationListBox_SelectionChangeCommitted", list, EventArgs.Empty);
+                using (Answer(null))
+                    host.Click("DeleteLoadCombinationButton_Click");
+                Assert.Equal(new[] { "Load Combination 1" }, StringerModel.LoadCombinations.Select(item => item.Name));
+                Assert.Equal(new[] { "Load Combination 1" }, list.Items.Cast<LoadCombination>().Select(item => item.Name));
+                Assert.Same(StringerModel.LoadCombinations[0], StringerModel.SelectedLoadCombination);
+                Assert.Same(StringerModel.LoadCombinations[0].NodeLoads, PointLoadsShown());
+
+                // The last combination stays: the code says so after the confirmation.
+                using (Answer(null))
+                    host.Click("DeleteLoadCombinationButton_Click");
+                Assert.Single(StringerModel.LoadCombinations);
+            }
+        }
     }
 }
