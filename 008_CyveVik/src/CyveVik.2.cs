@@ -349,6 +349,7 @@ namespace CyveVik
             Drawings.SelectedShearFields.Clear();
             Drawings.SelectedStringers.Clear();
             dv.Refresh();
+            Datagridview_RowValidated(sender, e); // Mono never raises RowValidated, so the chart would not follow the typing
         }
 
         private void Datagridview_EditingControlShowing(System.Object sender, System.Windows.Forms.DataGridViewEditingControlShowingEventArgs e)
