@@ -193,7 +193,7 @@ namespace CyveVik
             {
                 if (rowIndex >= 0)
                 {
-                    datagridview1.Rows.RemoveAt(rowIndex);
+                    ((System.Collections.IList)datagridview1.DataSource).RemoveAt(rowIndex); // from the bound list: Mono takes out only the grid row
                     DrawStringerModel();
                     if (datagridview1.Name == "dataGridViewStringerReinforcement" || datagridview1.Name == "dataGridViewShearReinforcement" || datagridview1.Name == "dataGridViewModifyShear")
                     {
