@@ -312,6 +312,7 @@ namespace CyveVik
                     dgv[e.ColumnIndex + 1, e.RowIndex].Value = null;
                 }
             }
+            ((IDataGridViewEditingCell)dgv[e.ColumnIndex, e.RowIndex]).EditingCellFormattedValue = dgv[e.ColumnIndex, e.RowIndex].Value; // Mono's check box keeps the value it had when the edit began, which the edit's end writes back
             Datagridview_RowValidated(sender, e);
         }
 
