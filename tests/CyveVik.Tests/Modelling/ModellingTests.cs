@@ -58,9 +58,11 @@ namespace CyveVik.Tests.Modelling
         private static bool Drawn(MainFormHost host, string series) =>
             host.Control<Chart>("chart1").Series.Any(item => item.Name == series && item.Points.Count > 0);
 
-        /// <summary>A user's click on a grid cell (mouse down and up where the cell is shown).</summary>
+        /// <summary>A user's click on a grid cell (mouse down and up where the cell is shown, scrolled to if need be).</summary>
         private static void ClickCell(DataGridView grid, int column, int row)
         {
+            for (int turn = 0; turn < 10 && grid.GetCellDisplayRectangle(column, row, false).Height == 0; turn++)
+                Raise(grid, "OnMouseWheel", new MouseEventArgs(MouseButtons.None, 0, 10, 30, row < grid.HitTest(10, 30).RowIndex ? 120 : -120));
             var cell = grid.GetCellDisplayRectangle(column, row, false);
             foreach (string method in new[] { "OnMouseDown", "OnMouseUp" })
                 Raise(grid, method, new MouseEventArgs(MouseButtons.Left, 1, cell.X + 5, cell.Y + 5, 0));
@@ -234,6 +236,66 @@ namespace CyveVik.Tests.Modelling
                 using (Answer(null))
                     host.Click("DeleteLoadCombinationButton_Click");
                 Assert.Single(StringerModel.LoadCombinations);
+            }
+        }
+
+        [Fact]
+        public void SupportsAndLoadsAreTypedIntoTheirGridsAndDeletedThroughTheirDeleteColumn()
+        {
+            using (var host = new MainFormHost())
+            {
+                var supports = host.Control<DataGridView>("InputPointSupports");
+                int row = NewRow(supports);
+                Type(supports, 0, row, "15");
+                ClickCell(supports, 1, row);
+                ClickCell(supports, 3, row);
+                Type(supports, 2, row, "5");
+                LinearProgramming.Supports.NodeSupport support = StringerModel.NodeSupports.Single(item => item.Node != null);
+                Assert.Equal("15", support.NodeNumber);
+                Assert.True(support.FxFixed && support.FyFixed, "fixed");
+                Assert.Equal(5e3, support.GetCustomFxReaction(StringerModel.LoadCombinations[0]));
+                Assert.True(Drawn(host, "Support-0"), "support drawn");
+
+                // A custom reaction belongs to the selected load combination.
+                using (Answer("Wind"))
+                    host.Click("AddLoadCombinationButton_Click");
+                Assert.Equal("", supports.Rows[row].Cells[2].FormattedValue);
+                Type(supports, 2, row, "7");
+                Assert.Equal(7e3, support.GetCustomFxReaction(StringerModel.LoadCombinations[1]));
+                Assert.Equal(5e3, support.GetCustomFxReaction(StringerModel.LoadCombinations[0]));
+
+                // A node that does not exist, or nothing, is not taken: the row keeps no node.
+                int wrong = NewRow(supports);
+                Type(supports, 0, wrong, "99");
+                Type(supports, 0, wrong, "");
+                Assert.Equal("", supports.Rows[wrong].Cells[0].FormattedValue);
+                Assert.Single(StringerModel.NodeSupports, item => item.Node != null);
+
+                var loads = host.Control<DataGridView>("InputPointLoads");
+                row = NewRow(loads);
+                Type(loads, 0, row, "2");
+                Type(loads, 2, row, "-100");
+                Assert.Equal(-100e3, StringerModel.LoadCombinations[1].NodeLoads.Single(item => item.Node != null).Fy);
+                Assert.True(Drawn(host, "Load-0"), "load drawn");
+
+                var stringerSupports = host.Control<DataGridView>("InputStringerSupports");
+                row = NewRow(stringerSupports);
+                Type(stringerSupports, 0, row, "3");
+                ClickCell(stringerSupports, 1, row);
+                Assert.True(StringerModel.StringerSupports.Single(item => item.Stringer != null).Fixed, "stringer support fixed");
+                Assert.Same(StringerModel.Stringers[3], StringerModel.StringerSupports.Single(item => item.Stringer != null).Stringer);
+
+                var stringerLoads = host.Control<DataGridView>("InputStringerLoads");
+                row = NewRow(stringerLoads);
+                Type(stringerLoads, 0, row, "4");
+                Type(stringerLoads, 1, row, "20");
+                Assert.Equal(20e3, StringerModel.LoadCombinations[1].StringerLoads.Single(item => item.Stringer != null).F);
+
+                // The delete column takes the row out of the model.
+                row = supports.Rows.Cast<DataGridViewRow>().Single(item => (string)item.Cells[0].FormattedValue == "15").Index;
+                ClickCell(supports, 5, row);
+                Assert.DoesNotContain(StringerModel.NodeSupports, item => item.Node != null);
+                Assert.False(Drawn(host, "Support-0"));
             }
         }
     }
