@@ -298,5 +298,35 @@ namespace CyveVik.Tests.Modelling
                 Assert.False(Drawn(host, "Support-0"));
             }
         }
+
+        [Fact]
+        public void TheUniformLoadToolPutsPointLoadsOnTheSelectedCombination()
+        {
+            using (var host = new MainFormHost())
+            {
+                using (Answer("Snow"))
+                    host.Click("AddLoadCombinationButton_Click");
+                // -10 kN/m along the top edge, from x = 0 to 4 m at y = 3 m.
+                using (MainFormHost.Answer(form =>
+                {
+                    string[] typed = { "0", "3", "4", "3", "-10" };
+                    TextBox[] boxes = MainFormHost.AllControls(form).OfType<TextBox>().ToArray();
+                    for (int i = 0; i < typed.Length; i++)
+                        boxes[i].Text = typed[i];
+                    MainFormHost.Press(form, "OK");
+                }))
+                    host.Click("uniformLoadToolStripMenuItem_Click");
+
+                Assert.Empty(StringerModel.LoadCombinations[0].NodeLoads);
+                var loads = StringerModel.LoadCombinations[1].NodeLoads;
+                Assert.Equal(new[] { "0", "1", "2", "3", "4" }, loads.Select(load => load.NodeNumber).OrderBy(node => node));
+                Assert.Equal(-40e3, loads.Sum(load => load.Fy), 6);
+                Assert.Equal(-10e3, loads.Single(load => load.NodeNumber == "2").Fy, 6);
+                var grid = host.Control<DataGridView>("InputPointLoads");
+                Assert.Equal(new[] { "-5", "-10", "-10", "-10", "-5" }, grid.Rows.Cast<DataGridViewRow>().Where(row => row.Index != grid.NewRowIndex)
+                    .OrderBy(row => row.Cells[0].FormattedValue).Select(row => (string)row.Cells[2].FormattedValue));
+                Assert.True(Drawn(host, "Load-4"));
+            }
+        }
     }
 }
