@@ -328,5 +328,44 @@ namespace CyveVik.Tests.Modelling
                 Assert.True(Drawn(host, "Load-4"));
             }
         }
+
+        [Fact]
+        public void SidePanelSectionsFoldAndTheViewsAndDisplayBoxesRedrawWhatTheyName()
+        {
+            using (var host = new MainFormHost())
+            {
+                var section = host.Control<TableLayoutPanel>("tableLayoutPanelPointSupport_Content");
+                var sideBar = host.Control<TableLayoutPanel>("tableLayoutPanelSideBar");
+                var button = host.Control<Button>("buttonPointSupports");
+                host.Call("ExpandCollapseButton_Click", button, EventArgs.Empty);
+                Assert.False(section.Visible);
+                Assert.Equal(0, sideBar.RowStyles[3].Height);
+                host.Call("ExpandCollapseButton_Click", button, EventArgs.Empty);
+                Assert.True(section.Visible);
+                Assert.Equal(SizeType.Percent, sideBar.RowStyles[3].SizeType);
+
+                // The reactions view shows the shear limits instead of the input, and the rulers lose their icons.
+                host.Control<RadioButton>("ShowReactionsAndShearForces").Checked = true;
+                Assert.Equal(ActiveView.ReactionsAndShearForces, StringerModel.DisplayOptions.activeView);
+                Assert.False(host.Control<TableLayoutPanel>("tableLayoutPanelPointSupport_Button").Visible);
+                Assert.True(host.Control<TableLayoutPanel>("tableLayoutPanelModifyShear_Button").Visible);
+                Assert.DoesNotContain(host.Control<Chart>("chart2").Series, series => series.Name.StartsWith("AddColumnStringer"));
+
+                // In the reinforcement view the display boxes choose what is drawn; the unit legend names it.
+                host.Control<RadioButton>("ShowReinforcement").Checked = true;
+                var shearForces = host.Control<CheckBox>("checkBoxShearForces");
+                Annotation units = host.Control<Chart>("chart1").Annotations["Units"];
+                shearForces.Checked = true;
+                Assert.True(StringerModel.ReinforcementSettings.ShowShearForces);
+                Assert.Contains("[" + global::CyveVik.Library.Variables.UnitShear.Unit + "]", units.Text);
+                shearForces.Checked = false;
+                Assert.DoesNotContain("[" + global::CyveVik.Library.Variables.UnitShear.Unit + "]", units.Text);
+
+                host.Control<RadioButton>("ShowModelling").Checked = true;
+                Assert.True(section.Visible);
+                Assert.True(Drawn(host, "Nodes"));
+                Assert.Contains(host.Control<Chart>("chart2").Series, series => series.Name.StartsWith("AddColumnStringer"));
+            }
+        }
     }
 }
