@@ -367,5 +367,76 @@ namespace CyveVik.Tests.Modelling
                 Assert.Contains(host.Control<Chart>("chart2").Series, series => series.Name.StartsWith("AddColumnStringer"));
             }
         }
+
+        [Fact]
+        public void RulerRulesZeroOrTextSpacingsAreRefusedAndTheOuterLinesCannotBeRemoved()
+        {
+            using (var host = new MainFormHost())
+            {
+                TypeSpacing(host, "chart2", "AMV-1", "0");
+                TypeSpacing(host, "chart2", "AMV-1", "wide");
+                Assert.Equal(new double[] { 0, 1, 2, 3, 4 }, StringerModel.XCoordinates);
+                Assert.Equal("1", host.Control<Chart>("chart2").Annotations["AMV-1"].Text);
+                Assert.Equal(new[] { "RemoveColumnStringer-1", "RemoveColumnStringer-2", "RemoveColumnStringer-3" },
+                    host.Control<Chart>("chart2").Series.Select(series => series.Name).Where(name => name.StartsWith("RemoveColumnStringer")));
+            }
+        }
+
+        [Fact]
+        public void SelectionRulesSmallDragsTakeNothingAndBoxesMustHoldAWholeStringerOrCrossItsMiddle()
+        {
+            using (var host = new MainFormHost())
+            {
+                var menu = host.Field<ContextMenuStrip>("RemoveContextMenuStrip");
+                // Under 1 % of the axes: a click, not a selection.
+                Drag(host, 1.52, 1.52, 1.5, 1.5);
+                Assert.Empty(Drawings.SelectedShearFields);
+                Assert.False(menu.Visible);
+                // A window holding one end of the stringers along y = 1 takes none of them.
+                Drag(host, 0.5, 0.9, 1.5, 1.1);
+                Assert.Empty(Drawings.SelectedStringers);
+                // A crossing box near a stringer's end, outside its middle 60 %, takes it not.
+                Drag(host, 1.15, 1.1, 1.05, 0.9);
+                Assert.Empty(Drawings.SelectedStringers);
+                Drag(host, 1.6, 1.1, 1.4, 0.9);
+                Assert.Single(Drawings.SelectedStringers);
+                Assert.True(menu.Visible);
+                // Only active stringers caught: Add is offered for nothing, Delete and Compression only are.
+                Assert.False(menu.Items[0].Enabled);
+                Assert.True(menu.Items[1].Enabled && host.Field<ToolStripMenuItem>("CompressionOnlyStringersToolStripMenuItem").Enabled);
+            }
+        }
+
+        [Fact]
+        public void GridRulesUncheckingClearsTheCustomReactionAndLoadTextMustBeANumber()
+        {
+            using (var host = new MainFormHost())
+            {
+                var supports = host.Control<DataGridView>("InputPointSupports");
+                int row = NewRow(supports);
+                Type(supports, 0, row, "0");
+                ClickCell(supports, 3, row);
+                Type(supports, 4, row, "12");
+                ClickCell(supports, 3, row);
+                var support = StringerModel.NodeSupports.Single(item => item.Node != null);
+                Assert.False(support.FyFixed);
+                Assert.Null(support.GetCustomFyReaction(StringerModel.SelectedLoadCombination));
+
+                var loads = host.Control<DataGridView>("InputPointLoads");
+                row = NewRow(loads);
+                Type(loads, 0, row, "1");
+                Type(loads, 1, row, "30");
+                Type(loads, 1, row, "thirty");
+                var load = StringerModel.SelectedLoadCombination.NodeLoads.Single(item => item.Node != null);
+                Assert.Equal(30e3, load.Fx);
+                Type(loads, 1, row, "");
+                Assert.Equal(0, load.Fx);
+
+                // Cancel in the load combination dialog adds none.
+                using (MainFormHost.Answer(form => MainFormHost.Press(form, "Cancel")))
+                    host.Click("AddLoadCombinationButton_Click");
+                Assert.Single(StringerModel.LoadCombinations);
+            }
+        }
     }
 }
