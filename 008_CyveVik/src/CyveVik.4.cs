@@ -158,7 +158,7 @@ namespace CyveVik
                 else
                 {
                     BinaryFormatter bf = new BinaryFormatter();
-                    using (FileStream FS = File.OpenWrite(SavePath))
+                    using (FileStream FS = File.Create(SavePath))
                     {
                         bf.Serialize(FS, SaveToFile());
                     }
@@ -191,7 +191,7 @@ namespace CyveVik
                     if (saveFileDialog.FilterIndex == 1)
                     {
                         BinaryFormatter bf = new BinaryFormatter();
-                        using (FileStream FS = File.OpenWrite(saveFileDialog.FileName))
+                        using (FileStream FS = File.Create(saveFileDialog.FileName))
                         {
                             FileName = Path.GetFileNameWithoutExtension(saveFileDialog.FileName);
                             SavePath = saveFileDialog.FileName;
