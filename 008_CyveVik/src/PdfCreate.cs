@@ -27,7 +27,8 @@ namespace CyveVik
         private Panel panel1;
 
         private static LicenseService _licenseService = LicenseService.GetInstance();
-        static string DirectoryPath = Variables.AppDataFolder;
+        // GDI+ opens the image files by path, outside Mono's path mapping, so the folder is given with this system's separator.
+        static string DirectoryPath = Variables.AppDataFolder.Replace('\\', System.IO.Path.DirectorySeparatorChar);
 
         #region Init
         public async Task PrintPDF(string title, string Description, string programName, string ProgramLogo, Chart chartAxisX, Chart chartAxisY, Chart chart1, Panel panel1, string fileName)
