@@ -13,15 +13,7 @@ using GeneralDrawings;
 using LinearProgramming;
 using CyveVik.Enums;
 using CyveVik.Library;
-using CyveVik.Library.Event;
 using CyveVik.Services;
-using GalmeVo;
-using GalmeVo.Library;
-using GalmeVo.Library.Event;
-using GalmeVo.Library.Pdf;
-using NetSparkleUpdater;
-using MigraDoc.DocumentObjectModel.Shapes;
-using Mixpanel;
 
 namespace CyveVik
 {
@@ -278,8 +270,10 @@ namespace CyveVik
                     DataGridViewComboBoxColumn comboboxColumn = this.InputStringerSupports.Columns[2] as DataGridViewComboBoxColumn;
 
                     // The combobox list is rebuilt from DistributedBedingList every time an edit
-                    // starts, so entries added since the last edit appear in the list.
-                    comboboxColumn.DataSource = LinearProgramming.StringerModel.DistributedBedingList.Keys.ToList();
+                    // starts, so entries added since the last edit appear in the list. The designer's
+                    // columns are text columns, which have no list.
+                    if (comboboxColumn != null)
+                        comboboxColumn.DataSource = LinearProgramming.StringerModel.DistributedBedingList.Keys.ToList();
 
                     Drawings.DrawStringerNumbers(true, true);
                     break;
@@ -291,10 +285,13 @@ namespace CyveVik
                     DataGridViewComboBoxColumn comboboxColumn123 = this.InputStringerLoads.Columns[1] as DataGridViewComboBoxColumn;
                     // The data source and display member are cleared before the new StringerList
                     // keys are assigned, so the column rebinds to the new list.
-                    comboboxColumn123.DataSource = null;
-                    comboboxColumn123.DisplayMember = null;
+                    if (comboboxColumn123 != null)
+                    {
+                        comboboxColumn123.DataSource = null;
+                        comboboxColumn123.DisplayMember = null;
 
-                    comboboxColumn123.DataSource = LinearProgramming.StringerModel.StringerList.Keys.ToList();
+                        comboboxColumn123.DataSource = LinearProgramming.StringerModel.StringerList.Keys.ToList();
+                    }
 
                     Drawings.DrawStringerNumbers(true);
 
@@ -362,25 +359,25 @@ namespace CyveVik
                     // The column indices here must match the ComboBox columns of each grid; they
                     // are passed to setComboBoxListOnDataGridview only when the editing control
                     // really is a ComboBox.
-                    setComboBoxListOnDataGridview((dv.CurrentCell.ColumnIndex == 0 || dv.CurrentCell.ColumnIndex == 2 || dv.CurrentCell.ColumnIndex == 4) && !((e.Control as ComboBox) == null), e);
+                    OnlyAllowNumbers((dv.CurrentCell.ColumnIndex == 0 || dv.CurrentCell.ColumnIndex == 2 || dv.CurrentCell.ColumnIndex == 4) && !((e.Control as ComboBox) == null), e);
                     break;
                 case "InputStringerSupports":
-                    setComboBoxListOnDataGridview((dv.CurrentCell.ColumnIndex == 0 || dv.CurrentCell.ColumnIndex == 2) && !((e.Control as ComboBox) == null), e);
+                    OnlyAllowNumbers((dv.CurrentCell.ColumnIndex == 0 || dv.CurrentCell.ColumnIndex == 2) && !((e.Control as ComboBox) == null), e);
                     break;
                 case "InputPointLoads":
-                    setComboBoxListOnDataGridview((dv.CurrentCell.ColumnIndex == 0 || dv.CurrentCell.ColumnIndex == 1 || dv.CurrentCell.ColumnIndex == 2) && !((e.Control as ComboBox) == null), e);
+                    OnlyAllowNumbers((dv.CurrentCell.ColumnIndex == 0 || dv.CurrentCell.ColumnIndex == 1 || dv.CurrentCell.ColumnIndex == 2) && !((e.Control as ComboBox) == null), e);
                     break;
                 case "InputStringerLoads":
-                    setComboBoxListOnDataGridview((dv.CurrentCell.ColumnIndex == 0 || dv.CurrentCell.ColumnIndex == 1) && !((e.Control as ComboBox) == null), e);
+                    OnlyAllowNumbers((dv.CurrentCell.ColumnIndex == 0 || dv.CurrentCell.ColumnIndex == 1) && !((e.Control as ComboBox) == null), e);
                     break;
                 case "dataGridViewModifyShear":
-                    setComboBoxListOnDataGridview(dv.CurrentCell.ColumnIndex == 2 && !((e.Control as ComboBox) == null), e);
+                    OnlyAllowNumbers(dv.CurrentCell.ColumnIndex == 2 && !((e.Control as ComboBox) == null), e);
                     break;
                 case "dataGridViewStringerReinforcement":
-                    setComboBoxListOnDataGridview(((dv.CurrentCell.ColumnIndex == 2 || dv.CurrentCell.ColumnIndex == 3) && !((e.Control as ComboBox) == null)), e);
+                    OnlyAllowNumbers(((dv.CurrentCell.ColumnIndex == 2 || dv.CurrentCell.ColumnIndex == 3) && !((e.Control as ComboBox) == null)), e);
                     break;
                 case "dataGridViewShearReinforcement":
-                    setComboBoxListOnDataGridview((dv.CurrentCell.ColumnIndex == 2 || dv.CurrentCell.ColumnIndex == 3 || dv.CurrentCell.ColumnIndex == 4 || dv.CurrentCell.ColumnIndex == 5 || dv.CurrentCell.ColumnIndex == 6) && !((e.Control as ComboBox) == null), e);
+                    OnlyAllowNumbers((dv.CurrentCell.ColumnIndex == 2 || dv.CurrentCell.ColumnIndex == 3 || dv.CurrentCell.ColumnIndex == 4 || dv.CurrentCell.ColumnIndex == 5 || dv.CurrentCell.ColumnIndex == 6) && !((e.Control as ComboBox) == null), e);
                     break;
 
             }
