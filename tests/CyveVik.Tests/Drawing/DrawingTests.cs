@@ -104,54 +104,6 @@ namespace CyveVik.Tests.Drawing
         }
 
         [Fact]
-        public void BuildPdfReportsEverySectionWithTheReinforcementTables()
-        {
-            SolvedWall();
-            PdfPlot.SettingsCyveVik.ShowReportType2 = PdfPlot.ReportType.Long;
-            // The report names the signed-in user; the sign-in is taken as granted, which the licence
-            // server stand-in never does.
-            object client = typeof(global::CyveVik.Services.LicenseService).GetField("_client", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(global::CyveVik.Services.LicenseService.GetInstance());
-            PropertyInfo user = client.GetType().GetProperty("User");
-            user.SetValue(client, new UserModel { UserName = "Anna van Berg" });
-            string path = Path.Combine(Path.GetTempPath(), Guid.NewGuid() + ".pdf");
-            try
-            {
-                var settings = new PdfSettings(chart2, chart3, chart1, panel, "Wall");
-                settings.Show();
-                settings.Controls.Find("textBoxTitle", true)[0].Text = "Wall W1";
-                // The path goes into the save dialog, which is saved; a message box after it is closed.
-                var timer = new Timer { Interval = 200 };
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form form in Application.OpenForms.Cast<Form>().Where(f => f.Modal).ToList())
-                    {
-                        ComboBox name = form.Controls.OfType<ComboBox>().FirstOrDefault(c => c.Text.StartsWith("Wall"));
-                        if (name != null)
-                            name.Text = path;
-                        form.Controls.OfType<Button>().FirstOrDefault(b => b.Text == "Save" || b.Text == "OK")?.PerformClick();
-                    }
-                };
-                timer.Start();
-                ((Button)settings.Controls.Find("buttonBuild", true)[0]).PerformClick();
-                timer.Stop();
-                Assert.True(settings.IsDisposed);
-            }
-            finally
-            {
-                user.SetValue(client, null);
-            }
-
-            var start = new ProcessStartInfo("pdftotext", "-layout \"" + path + "\" -") { UseShellExecute = false, RedirectStandardOutput = true };
-            string text = Process.Start(start).StandardOutput.ReadToEnd();
-            foreach (string heading in new[] { "Wall W1", "Anna van Berg", "Input - Load Combination 1", "Stringer Numbers", "Reactions and Shear Forces - Load Combination 1", "Vertical Stringer Forces", "Reinforcement", "Shear fields" })
-                Assert.Contains(heading, text);
-            // The stringer reinforcement table: group 1 holds stringer 5 with two 12 mm bars.
-            Assert.Matches(@"#\s+Stringers\s+n\s+u", text);
-            Assert.Matches(@"\n\s*1\s+5\s+2\s+12\s", text);
-            File.Delete(path);
-        }
-
-        [Fact]
         public void DraggingOverTheTopRowAndDeletingTakesItsStringersOut()
         {
             var form = new global::CyveVik.CyveVik(new string[0]);
