@@ -80,6 +80,7 @@ namespace CyveVik.Tests.Files
                 Assert.Equal(6, ((SavedData3)Read(path)).Model.XCoordinates.Length);
                 Assert.Equal(new double[] { 0, 1, 2, 3, 4 }, StringerModel.XCoordinates);
                 Assert.Equal("CyveVik", host.Form.Text);
+                // The new model lets the saved file go.
                 File.OpenWrite(path).Dispose();
             }
         }
