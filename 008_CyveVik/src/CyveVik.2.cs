@@ -251,7 +251,8 @@ namespace CyveVik
 
             // Enters edit mode as soon as a cell gets focus, so one click is enough to edit or to
             // open a dropdown.
-            datagridview.BeginEdit(true);
+            if (e.RowIndex != datagridview.NewRowIndex) // Mono adds the new row's item after CellEnter; an edit begun here ends in an endless EndEdit loop
+                datagridview.BeginEdit(true);
         }
 
         private void Datagridview_CellBeginEdit(System.Object sender, System.Windows.Forms.DataGridViewCellCancelEventArgs e)
