@@ -455,7 +455,7 @@ namespace CyveVik
             }
 
             bool isOk = false;
-            // Index of the column shown grayed out: 4 for stringer reinforcement and 7 for shear
+            // Index of the utilisation column: 4 for stringer reinforcement and 7 for shear
             // reinforcement.
             int drawingCommandColumn = 0;
             switch (datagridview1.Name)
@@ -480,11 +480,12 @@ namespace CyveVik
                 }
             }
 
-            // For grids with no case drawingCommandColumn stays 0, so their first column is also
-            // drawn in gray.
+            // The utilisation column is coloured by its value (green up to 1, red above, black
+            // when empty). The handler serves only the two reinforcement grids.
             if (e.ColumnIndex == drawingCommandColumn)
             {
-                e.CellStyle.ForeColor = System.Drawing.Color.Gray;
+                UtilisationColumnColor(drawingCommandColumn, datagridview1, e);
+                e.CellStyle.ForeColor = datagridview1.Rows[e.RowIndex].Cells[e.ColumnIndex].Style.ForeColor;
             }
         }
 
