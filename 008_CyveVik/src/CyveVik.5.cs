@@ -236,6 +236,7 @@ namespace CyveVik
             this.uniformLoadToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.shearWallToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.gettingStartedToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.onlineHelpToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.sendFeedbackToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.cyveVikAPIHelpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -2598,6 +2599,7 @@ namespace CyveVik
             // helpToolStripMenuItem2
             // 
             this.helpToolStripMenuItem2.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.gettingStartedToolStripMenuItem2,
             this.onlineHelpToolStripMenuItem2,
             this.sendFeedbackToolStripMenuItem2,
             this.cyveVikAPIHelpToolStripMenuItem,
@@ -2613,6 +2615,8 @@ namespace CyveVik
             this.onlineHelpToolStripMenuItem2.Size = new System.Drawing.Size(187, 22);
             this.onlineHelpToolStripMenuItem2.Text = "Online Help";
             this.onlineHelpToolStripMenuItem2.Click += new System.EventHandler(this.onlineHelpToolStripMenuItem2_Click);
+            this.gettingStartedToolStripMenuItem2.Text = "Getting Started...";
+            this.gettingStartedToolStripMenuItem2.Click += new System.EventHandler(this.gettingStartedToolStripMenuItem2_Click);
             // 
             // sendFeedbackToolStripMenuItem2
             // 

@@ -235,6 +235,7 @@ namespace CyveVik
         private ToolStripMenuItem toolsToolStripMenuItem;
         private ToolStripMenuItem uniformLoadToolStripMenuItem;
         private ToolStripMenuItem shearWallToolStripMenuItem;
+        private ToolStripMenuItem gettingStartedToolStripMenuItem2;
 
         /// <summary>
         /// Builds the form, sets the number culture, creates an empty model and optionally opens
