@@ -243,6 +243,10 @@ namespace CyveVik
             UpdateReinforcementSettingsTextBox();
             DrawStringerModel();
         }
+        private void materialOptionsToolStripMenuItem_Click(object sender, EventArgs e)
+        {
+            new MaterialOptions(Material).ShowDialog();
+        }
         private async void aboutToolStripMenuItem_Click(object sender, EventArgs e)
         {
             OpenAboutBox aboutbox = new OpenAboutBox((await _licenseService.GetLicense()).GetLicenseDescription());

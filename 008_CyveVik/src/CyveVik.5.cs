@@ -230,6 +230,7 @@ namespace CyveVik
             this.exportPDFToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.settingsToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.unitsToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.materialOptionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.solverSettingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exportPDFToolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -2546,6 +2547,7 @@ namespace CyveVik
             // 
             this.settingsToolStripMenuItem2.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.unitsToolStripMenuItem2,
+            this.materialOptionsToolStripMenuItem,
             this.solverSettingsToolStripMenuItem,
             this.exportPDFToolStripMenuItem3});
             this.settingsToolStripMenuItem2.Name = "settingsToolStripMenuItem2";
@@ -2558,6 +2560,8 @@ namespace CyveVik
             this.unitsToolStripMenuItem2.Size = new System.Drawing.Size(188, 22);
             this.unitsToolStripMenuItem2.Text = "Units...";
             this.unitsToolStripMenuItem2.Click += new System.EventHandler(this.unitsToolStripMenuItem_Click);
+            this.materialOptionsToolStripMenuItem.Text = "Material Options...";
+            this.materialOptionsToolStripMenuItem.Click += new System.EventHandler(this.materialOptionsToolStripMenuItem_Click);
             // 
             // solverSettingsToolStripMenuItem
             // 

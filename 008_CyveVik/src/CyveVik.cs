@@ -236,6 +236,7 @@ namespace CyveVik
         private ToolStripMenuItem uniformLoadToolStripMenuItem;
         private ToolStripMenuItem shearWallToolStripMenuItem;
         private ToolStripMenuItem gettingStartedToolStripMenuItem2;
+        private ToolStripMenuItem materialOptionsToolStripMenuItem;
 
         /// <summary>
         /// Builds the form, sets the number culture, creates an empty model and optionally opens
