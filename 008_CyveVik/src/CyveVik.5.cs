@@ -230,12 +230,14 @@ namespace CyveVik
             this.exportPDFToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.settingsToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.unitsToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.materialOptionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.solverSettingsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.exportPDFToolStripMenuItem3 = new System.Windows.Forms.ToolStripMenuItem();
             this.toolsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.uniformLoadToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.shearWallToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.helpToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
+            this.gettingStartedToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.onlineHelpToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.sendFeedbackToolStripMenuItem2 = new System.Windows.Forms.ToolStripMenuItem();
             this.cyveVikAPIHelpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
@@ -2545,6 +2547,7 @@ namespace CyveVik
             // 
             this.settingsToolStripMenuItem2.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
             this.unitsToolStripMenuItem2,
+            this.materialOptionsToolStripMenuItem,
             this.solverSettingsToolStripMenuItem,
             this.exportPDFToolStripMenuItem3});
             this.settingsToolStripMenuItem2.Name = "settingsToolStripMenuItem2";
@@ -2557,6 +2560,8 @@ namespace CyveVik
             this.unitsToolStripMenuItem2.Size = new System.Drawing.Size(188, 22);
             this.unitsToolStripMenuItem2.Text = "Units...";
             this.unitsToolStripMenuItem2.Click += new System.EventHandler(this.unitsToolStripMenuItem_Click);
+            this.materialOptionsToolStripMenuItem.Text = "Material Options...";
+            this.materialOptionsToolStripMenuItem.Click += new System.EventHandler(this.materialOptionsToolStripMenuItem_Click);
             // 
             // solverSettingsToolStripMenuItem
             // 
@@ -2598,6 +2603,7 @@ namespace CyveVik
             // helpToolStripMenuItem2
             // 
             this.helpToolStripMenuItem2.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+            this.gettingStartedToolStripMenuItem2,
             this.onlineHelpToolStripMenuItem2,
             this.sendFeedbackToolStripMenuItem2,
             this.cyveVikAPIHelpToolStripMenuItem,
@@ -2613,6 +2619,8 @@ namespace CyveVik
             this.onlineHelpToolStripMenuItem2.Size = new System.Drawing.Size(187, 22);
             this.onlineHelpToolStripMenuItem2.Text = "Online Help";
             this.onlineHelpToolStripMenuItem2.Click += new System.EventHandler(this.onlineHelpToolStripMenuItem2_Click);
+            this.gettingStartedToolStripMenuItem2.Text = "Getting Started...";
+            this.gettingStartedToolStripMenuItem2.Click += new System.EventHandler(this.gettingStartedToolStripMenuItem2_Click);
             // 
             // sendFeedbackToolStripMenuItem2
             // 
