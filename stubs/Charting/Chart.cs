@@ -88,7 +88,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         private void RepaintIfChanged(object sender, EventArgs e)
         {
-            if (paintedVersion != ChartElement.Version && IsHandleCreated) Invalidate();
+            if (paintedVersion != ChartElement.Version && IsHandleCreated && Visible) Invalidate();
         }
 
         private void Draw(Graphics graphics)
