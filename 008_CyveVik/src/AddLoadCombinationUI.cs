@@ -10,20 +10,16 @@ namespace CyveVik
     /// of the model's list; given an existing one, OK renames it. DialogResult tells the caller which
     /// button closed it.
     /// </summary>
-    public class AddLoadCombinationUI : Form
+    public class AddLoadCombinationUI : DialogForm
     {
         private readonly LoadCombination loadCombination;
         private readonly TextBox textBoxName = new TextBox { Left = 12, Top = 30, Width = 256 };
 
         public AddLoadCombinationUI(LoadCombination loadCombination)
+            : base(loadCombination == null ? "Add Load Combination" : "Edit Load Combination")
         {
             this.loadCombination = loadCombination;
 
-            Text = loadCombination == null ? "Add Load Combination" : "Edit Load Combination";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
             ClientSize = new Size(280, 100);
 
             // A new combination gets the default name that LoadCombination gives it.

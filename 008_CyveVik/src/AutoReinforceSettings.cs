@@ -11,38 +11,20 @@ namespace CyveVik
     /// the least rebar diameter (shown in the reinforcement unit). A value that does not parse, or
     /// is not positive, leaves that setting as it was.
     /// </summary>
-    public class AutoReinforceSettings : Form
+    public class AutoReinforceSettings : DialogForm
     {
         private readonly TextBox textBoxMinRebars = new TextBox { Width = 80 };
         private readonly TextBox textBoxMinDiameter = new TextBox { Width = 80 };
 
-        public AutoReinforceSettings()
+        public AutoReinforceSettings() : base("Stringer Reinforcement Settings", 2)
         {
-            Text = "Stringer Reinforcement Settings";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            AutoSize = true;
-            AutoSizeMode = AutoSizeMode.GrowAndShrink;
-
             textBoxMinRebars.Text = StringerModel.ReinforcementSettings.nMinRebars.ToString();
             textBoxMinDiameter.Text = Variables.UnitReinforcement.ConvertToUnit(StringerModel.ReinforcementSettings.MinStringerRebarDiameter);
 
-            TableLayoutPanel table = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, Padding = new Padding(8) };
-            table.Controls.Add(new Label { Text = "Minimum number of rebars", AutoSize = true, Anchor = AnchorStyles.Left });
-            table.Controls.Add(textBoxMinRebars);
-            table.Controls.Add(new Label { Text = $"Minimum rebar diameter [{Variables.UnitReinforcement.Unit}]", AutoSize = true, Anchor = AnchorStyles.Left });
-            table.Controls.Add(textBoxMinDiameter);
+            AddRow("Minimum number of rebars", textBoxMinRebars);
+            AddRow($"Minimum rebar diameter [{Variables.UnitReinforcement.Unit}]", textBoxMinDiameter);
 
-            Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
-            ok.Click += buttonOK_Click;
-            Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
-            table.Controls.Add(ok);
-            table.Controls.Add(cancel);
-            AcceptButton = ok;
-            CancelButton = cancel;
-            Controls.Add(table);
+            AddOKCancel(buttonOK_Click);
         }
 
         private void buttonOK_Click(object sender, EventArgs e)

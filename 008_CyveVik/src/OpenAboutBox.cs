@@ -21,13 +21,8 @@ namespace CyveVik
                 LicenseType = licenseDescription ?? "",
             };
 
-            using (Form form = new Form())
+            using (Form form = new DialogForm("About " + model.ProgramName))
             {
-                form.Text = "About " + model.ProgramName;
-                form.FormBorderStyle = FormBorderStyle.FixedDialog;
-                form.StartPosition = FormStartPosition.CenterParent;
-                form.MaximizeBox = false;
-                form.MinimizeBox = false;
                 form.ClientSize = new Size(340, 130);
 
                 PictureBox logo = new PictureBox { Image = model.ProgramLogo, Left = 12, Top = 12, Width = 64, Height = 64, SizeMode = PictureBoxSizeMode.Zoom };

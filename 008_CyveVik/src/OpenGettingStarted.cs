@@ -25,13 +25,8 @@ namespace CyveVik
                 AppDataFolder = Variables.AppDataFolder,
             };
 
-            using (Form form = new Form())
+            using (Form form = new DialogForm("Getting Started"))
             {
-                form.Text = "Getting Started";
-                form.FormBorderStyle = FormBorderStyle.FixedDialog;
-                form.StartPosition = FormStartPosition.CenterParent;
-                form.MaximizeBox = false;
-                form.MinimizeBox = false;
                 form.ClientSize = new Size(340, 150);
 
                 PictureBox logo = new PictureBox { Image = model.ProgramLogo, Left = 12, Top = 12, Width = 64, Height = 64, SizeMode = PictureBoxSizeMode.Zoom };

@@ -36,38 +36,18 @@ namespace CyveVik
             ComboBox[] unitBoxes = new ComboBox[units.Length];
             NumericUpDown[] decimalBoxes = new NumericUpDown[units.Length];
 
-            using (Form form = new Form())
+            using (DialogForm form = new DialogForm("Units", 3))
             {
-                form.Text = "Units";
-                form.FormBorderStyle = FormBorderStyle.FixedDialog;
-                form.StartPosition = FormStartPosition.CenterParent;
-                form.MaximizeBox = false;
-                form.MinimizeBox = false;
-                form.AutoSize = true;
-                form.AutoSizeMode = AutoSizeMode.GrowAndShrink;
-
-                TableLayoutPanel table = new TableLayoutPanel { ColumnCount = 3, AutoSize = true, Padding = new Padding(8) };
-                table.Controls.Add(new Label { Text = "", AutoSize = true });
-                table.Controls.Add(new Label { Text = "Unit", AutoSize = true });
-                table.Controls.Add(new Label { Text = "Decimals", AutoSize = true });
+                form.AddRow("", new Label { Text = "Unit", AutoSize = true }, new Label { Text = "Decimals", AutoSize = true });
                 for (int i = 0; i < units.Length; i++)
                 {
                     unitBoxes[i] = new ComboBox { DropDownStyle = ComboBoxStyle.DropDownList, Width = 80 };
                     unitBoxes[i].Items.AddRange(Choices[i]);
                     unitBoxes[i].SelectedItem = units[i].Unit;
                     decimalBoxes[i] = new NumericUpDown { Minimum = 0, Maximum = 6, Width = 60, Value = Math.Max(0, Math.Min(6, units[i].Decimals)) };
-                    table.Controls.Add(new Label { Text = units[i].Description, AutoSize = true, Anchor = AnchorStyles.Left });
-                    table.Controls.Add(unitBoxes[i]);
-                    table.Controls.Add(decimalBoxes[i]);
+                    form.AddRow(units[i].Description, unitBoxes[i], decimalBoxes[i]);
                 }
-                Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
-                Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
-                table.Controls.Add(new Label { Text = "", AutoSize = true });
-                table.Controls.Add(ok);
-                table.Controls.Add(cancel);
-                form.AcceptButton = ok;
-                form.CancelButton = cancel;
-                form.Controls.Add(table);
+                form.AddOKCancel(null);
 
                 if (form.ShowDialog() != DialogResult.OK)
                 {

@@ -11,23 +11,15 @@ namespace CyveVik
     /// diameter and the largest spacing (in the reinforcement unit), and the largest cot θ. A value
     /// that does not parse, or is not positive, leaves that setting as it was.
     /// </summary>
-    public class ShearReinforcementSettings : Form
+    public class ShearReinforcementSettings : DialogForm
     {
         private readonly TextBox textBoxMeshes = new TextBox { Width = 80 };
         private readonly TextBox textBoxMinDiameter = new TextBox { Width = 80 };
         private readonly TextBox textBoxMaxSpacing = new TextBox { Width = 80 };
         private readonly TextBox textBoxMaxCotTheta = new TextBox { Width = 80 };
 
-        public ShearReinforcementSettings()
+        public ShearReinforcementSettings() : base("Shear Reinforcement Settings", 2)
         {
-            Text = "Shear Reinforcement Settings";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            AutoSize = true;
-            AutoSizeMode = AutoSizeMode.GrowAndShrink;
-
             var settings = StringerModel.ReinforcementSettings;
             textBoxMeshes.Text = settings.nRebarMeshes.ToString();
             textBoxMinDiameter.Text = Variables.UnitReinforcement.ConvertToUnit(settings.MinShearRebarDiameter);
@@ -35,24 +27,12 @@ namespace CyveVik
             textBoxMaxCotTheta.Text = settings.MaxCotTheta.ToString();
 
             string unit = Variables.UnitReinforcement.Unit;
-            TableLayoutPanel table = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, Padding = new Padding(8) };
-            table.Controls.Add(new Label { Text = "Number of rebar meshes", AutoSize = true, Anchor = AnchorStyles.Left });
-            table.Controls.Add(textBoxMeshes);
-            table.Controls.Add(new Label { Text = $"Minimum rebar diameter [{unit}]", AutoSize = true, Anchor = AnchorStyles.Left });
-            table.Controls.Add(textBoxMinDiameter);
-            table.Controls.Add(new Label { Text = $"Maximum rebar spacing [{unit}]", AutoSize = true, Anchor = AnchorStyles.Left });
-            table.Controls.Add(textBoxMaxSpacing);
-            table.Controls.Add(new Label { Text = "Maximum cot θ", AutoSize = true, Anchor = AnchorStyles.Left });
-            table.Controls.Add(textBoxMaxCotTheta);
+            AddRow("Number of rebar meshes", textBoxMeshes);
+            AddRow($"Minimum rebar diameter [{unit}]", textBoxMinDiameter);
+            AddRow($"Maximum rebar spacing [{unit}]", textBoxMaxSpacing);
+            AddRow("Maximum cot θ", textBoxMaxCotTheta);
 
-            Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
-            ok.Click += buttonOK_Click;
-            Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
-            table.Controls.Add(ok);
-            table.Controls.Add(cancel);
-            AcceptButton = ok;
-            CancelButton = cancel;
-            Controls.Add(table);
+            AddOKCancel(buttonOK_Click);
         }
 
         private void buttonOK_Click(object sender, EventArgs e)

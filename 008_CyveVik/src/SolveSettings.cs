@@ -10,7 +10,7 @@ namespace CyveVik
     /// largest deviation of the modified solution from the initial one. A value that does not parse,
     /// or is out of range, leaves that setting as it was.
     /// </summary>
-    public class SolveSettings : Form
+    public class SolveSettings : DialogForm
     {
         private readonly TextBox textBoxParts = new TextBox { Width = 80 };
         private readonly TextBox textBoxCompression = new TextBox { Width = 80 };
@@ -18,42 +18,21 @@ namespace CyveVik
         private readonly TextBox textBoxShear = new TextBox { Width = 80 };
         private readonly TextBox textBoxDeviation = new TextBox { Width = 80 };
 
-        public SolveSettings()
+        public SolveSettings() : base("Calculation Settings", 2)
         {
-            Text = "Calculation Settings";
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            AutoSize = true;
-            AutoSizeMode = AutoSizeMode.GrowAndShrink;
-
             textBoxParts.Text = StringerModel.OptimixationParts.ToString();
             textBoxCompression.Text = StringerModel.OptimizeCompression.ToString();
             textBoxTension.Text = StringerModel.OptimizeTension.ToString();
             textBoxShear.Text = StringerModel.OptimizeShear.ToString();
             textBoxDeviation.Text = StringerModel.MaximumDeviationFromInitialSolution.ToString();
 
-            TableLayoutPanel table = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, Padding = new Padding(8) };
-            table.Controls.Add(new Label { Text = "Optimization parts per stringer", AutoSize = true, Anchor = AnchorStyles.Left });
-            table.Controls.Add(textBoxParts);
-            table.Controls.Add(new Label { Text = "Weight of compression", AutoSize = true, Anchor = AnchorStyles.Left });
-            table.Controls.Add(textBoxCompression);
-            table.Controls.Add(new Label { Text = "Weight of tension", AutoSize = true, Anchor = AnchorStyles.Left });
-            table.Controls.Add(textBoxTension);
-            table.Controls.Add(new Label { Text = "Weight of shear", AutoSize = true, Anchor = AnchorStyles.Left });
-            table.Controls.Add(textBoxShear);
-            table.Controls.Add(new Label { Text = "Maximum deviation from initial solution", AutoSize = true, Anchor = AnchorStyles.Left });
-            table.Controls.Add(textBoxDeviation);
+            AddRow("Optimization parts per stringer", textBoxParts);
+            AddRow("Weight of compression", textBoxCompression);
+            AddRow("Weight of tension", textBoxTension);
+            AddRow("Weight of shear", textBoxShear);
+            AddRow("Maximum deviation from initial solution", textBoxDeviation);
 
-            Button ok = new Button { Text = "OK", DialogResult = DialogResult.OK };
-            ok.Click += buttonOK_Click;
-            Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
-            table.Controls.Add(ok);
-            table.Controls.Add(cancel);
-            AcceptButton = ok;
-            CancelButton = cancel;
-            Controls.Add(table);
+            AddOKCancel(buttonOK_Click);
         }
 
         private void buttonOK_Click(object sender, EventArgs e)

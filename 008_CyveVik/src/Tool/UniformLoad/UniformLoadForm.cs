@@ -18,7 +18,7 @@ namespace CyveVik.Tool.UniformLoad
     /// loads the nodes in x, a line along x loads them in y. The loads are added to those already on
     /// the nodes.
     /// </summary>
-    public class UniformLoadForm : Form
+    public class UniformLoadForm : DialogForm
     {
         private readonly LoadCombination loadCombination;
         private readonly TextBox textBoxX1 = new TextBox { Width = 80 };
@@ -27,39 +27,19 @@ namespace CyveVik.Tool.UniformLoad
         private readonly TextBox textBoxY2 = new TextBox { Width = 80 };
         private readonly TextBox textBoxLoad = new TextBox { Width = 80 };
 
-        public UniformLoadForm(LoadCombination loadCombination)
+        public UniformLoadForm(LoadCombination loadCombination) : base("Uniform Load - " + loadCombination.Name, 2)
         {
             this.loadCombination = loadCombination;
 
-            Text = "Uniform Load - " + loadCombination.Name;
-            FormBorderStyle = FormBorderStyle.FixedDialog;
-            StartPosition = FormStartPosition.CenterParent;
-            MaximizeBox = false;
-            MinimizeBox = false;
-            AutoSize = true;
-            AutoSizeMode = AutoSizeMode.GrowAndShrink;
-
             string unitX = Variables.UnitX.Unit;
-            TableLayoutPanel table = new TableLayoutPanel { ColumnCount = 2, AutoSize = true, Padding = new Padding(8) };
-            table.Controls.Add(new Label { Text = $"Start x [{unitX}]", AutoSize = true, Anchor = AnchorStyles.Left });
-            table.Controls.Add(textBoxX1);
-            table.Controls.Add(new Label { Text = $"Start y [{unitX}]", AutoSize = true, Anchor = AnchorStyles.Left });
-            table.Controls.Add(textBoxY1);
-            table.Controls.Add(new Label { Text = $"End x [{unitX}]", AutoSize = true, Anchor = AnchorStyles.Left });
-            table.Controls.Add(textBoxX2);
-            table.Controls.Add(new Label { Text = $"End y [{unitX}]", AutoSize = true, Anchor = AnchorStyles.Left });
-            table.Controls.Add(textBoxY2);
-            table.Controls.Add(new Label { Text = $"Load [{Variables.UnitShear.Unit}]", AutoSize = true, Anchor = AnchorStyles.Left });
-            table.Controls.Add(textBoxLoad);
+            AddRow($"Start x [{unitX}]", textBoxX1);
+            AddRow($"Start y [{unitX}]", textBoxY1);
+            AddRow($"End x [{unitX}]", textBoxX2);
+            AddRow($"End y [{unitX}]", textBoxY2);
+            AddRow($"Load [{Variables.UnitShear.Unit}]", textBoxLoad);
 
-            Button ok = new Button { Text = "OK" };
-            ok.Click += buttonOK_Click;
-            Button cancel = new Button { Text = "Cancel", DialogResult = DialogResult.Cancel };
-            table.Controls.Add(ok);
-            table.Controls.Add(cancel);
-            AcceptButton = ok;
-            CancelButton = cancel;
-            Controls.Add(table);
+            // OK closes the dialog only once the load is added.
+            AddOKCancel(buttonOK_Click, DialogResult.None);
         }
 
         private void buttonOK_Click(object sender, EventArgs e)
