@@ -15,6 +15,8 @@ namespace CyveVik.Tests.MainForm
     /// </summary>
     internal sealed class MainFormHost : IDisposable
     {
+        private readonly System.Threading.SynchronizationContext testContext = System.Threading.SynchronizationContext.Current;
+
         public global::CyveVik.CyveVik Form { get; }
 
         public MainFormHost(params string[] args)
@@ -25,6 +27,11 @@ namespace CyveVik.Tests.MainForm
             Directory.CreateDirectory(Variables.SerialNumberFileFolder);
             licenseService.SignIn().GetAwaiter().GetResult();
             Form = new global::CyveVik.CyveVik(args);
+            // xunit runs each test on a pool thread of its choosing, but Mono's WinForms hands posted callbacks
+            // (a BackgroundWorker's progress and completion) to the first thread that used its synchronization
+            // context, where no message loop may run: they are handed to the form's thread instead.
+            WindowsFormsSynchronizationContext.AutoInstall = false;
+            System.Threading.SynchronizationContext.SetSynchronizationContext(new FormThreadContext(Form));
             Form.Show();
             Application.DoEvents();
         }
@@ -90,6 +97,20 @@ namespace CyveVik.Tests.MainForm
             }
             Form.Dispose();
             Application.DoEvents();
+            System.Threading.SynchronizationContext.SetSynchronizationContext(testContext);
+            WindowsFormsSynchronizationContext.AutoInstall = true;
+        }
+
+        /// <summary>Runs posted callbacks in the message loop of a form's thread.</summary>
+        private sealed class FormThreadContext : System.Threading.SynchronizationContext
+        {
+            private readonly Form form;
+
+            public FormThreadContext(Form form) => this.form = form;
+
+            public override void Post(System.Threading.SendOrPostCallback callback, object state) => form.BeginInvoke(callback, new object[] { state });
+
+            public override void Send(System.Threading.SendOrPostCallback callback, object state) => form.Invoke(callback, new object[] { state });
         }
     }
 }
