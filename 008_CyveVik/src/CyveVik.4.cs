@@ -134,7 +134,8 @@ namespace CyveVik
             {
                 if (StringerModel.LastModified != DateTime.MinValue)
                 {
-                    System.Diagnostics.Process.Start(openFileDialog.FileName);
+                    // The program itself is started with the file, as the shell's registration of the file type does.
+                    System.Diagnostics.Process.Start(System.Reflection.Assembly.GetExecutingAssembly().Location, "\"" + openFileDialog.FileName + "\"");
                 }
                 else
                 {

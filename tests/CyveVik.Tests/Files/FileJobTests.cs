@@ -177,6 +177,31 @@ namespace CyveVik.Tests.Files
         }
 
         [Fact]
+        public void OpenInAProgramThatHoldsAModelStartsTheProgramWithTheFileAndKeepsItsOwnModel()
+        {
+            string path = Temp("Wall H1.pstr");
+            using (var host = new MainFormHost())
+            {
+                host.Call("AddColumnStringer", 5);
+                using (User(path))
+                    Menu(host, "saveAsToolStripMenuItem2");
+                Menu(host, "newToolStripMenuItem2");
+                using (User(path))
+                    Menu(host, "openToolStripMenuItem3");
+
+                string CommandLine(int id) { try { return File.ReadAllText("/proc/" + id + "/cmdline"); } catch (IOException) { return ""; } }
+                // The second program is found by its command line once it runs.
+                System.Diagnostics.Process second = null;
+                for (int i = 0; i < 100 && second == null; i++, System.Threading.Thread.Sleep(100))
+                    second = System.Diagnostics.Process.GetProcesses().SingleOrDefault(p => CommandLine(p.Id).Contains("CyveVik.exe\0" + path));
+                Assert.NotNull(second);
+                second.Kill();
+                Assert.Equal(new double[] { 0, 1, 2, 3, 4 }, StringerModel.XCoordinates);
+                Assert.Equal("CyveVik", host.Form.Text);
+            }
+        }
+
+        [Fact]
         public void AFileThatCannotBeReadIsAnsweredWithTheProgramsMessageAndTheModelKept()
         {
             string path = Temp("Broken.pstr");
