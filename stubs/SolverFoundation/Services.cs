@@ -1,9 +1,12 @@
 // Stand-in for Microsoft.SolverFoundation.Services (Solver Foundation is not served): the types the stringer
 // model uses to state a linear program. Solve hands it to Google.OrTools' GLOP: the goals are minimised one
-// after another in the order they were added, each later one over the optimal set of those before.
+// after another in the order they were added, each later one over the optimal set of those before. With
+// Arithmetic.Exact the values handed back are the exact vertex of GLOP's optimal basis, without its rounding noise.
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
+using System.Linq;
+using System.Numerics;
 using System.Runtime.CompilerServices;
 using System.Threading.Tasks;
 using Google.OrTools.LinearSolver;
@@ -127,6 +130,10 @@ namespace Microsoft.SolverFoundation.Services
         public Solution Solve(Func<bool> queryAbort, Directive directive)
         {
             using Solver solver = Solver.CreateSolver("GLOP");
+            bool exact = (directive as SimplexDirective)?.Arithmetic == Arithmetic.Exact;
+            var rows = new List<(Term Term, Constraint Row)>();
+            // The goal rows' bounds in the exact solve: the exact optima, without GLOP's tolerance.
+            var exactBounds = new Dictionary<Constraint, Rational>();
             var variables = new Dictionary<Decision, Variable>();
             foreach (Decision decision in model.Decisions)
             {
@@ -136,6 +143,7 @@ namespace Microsoft.SolverFoundation.Services
             {
                 Constraint row = solver.MakeConstraint(lower, upper);
                 foreach (var item in term.Coefficients) row.SetCoefficient(variables[item.Key], item.Value);
+                rows.Add((term, row));
                 return row;
             }
             foreach (Term constraint in model.Constraints)
@@ -172,10 +180,13 @@ namespace Microsoft.SolverFoundation.Services
                 {
                     break;
                 }
-                foreach (var item in variables) item.Key.Value = item.Value.SolutionValue();
+                // Exact: the earlier goals at their exact optima, or at GLOP's bounds if that leaves the feasible set.
+                Dictionary<Decision, Rational> vertex = exact ? ExactVertex(variables, rows, exactBounds, queryAbort) ?? ExactVertex(variables, rows, new(), queryAbort) : null;
+                foreach (var item in variables) item.Key.Value = vertex == null ? item.Value.SolutionValue() : (double)vertex[item.Key];
                 // The later goals keep this one at its optimum.
                 double optimum = objective.Value();
-                AddRow(goal, double.NegativeInfinity, optimum + 1e-7 * (1 + Math.Abs(optimum)));
+                Constraint kept = AddRow(goal, double.NegativeInfinity, optimum + 1e-7 * (1 + Math.Abs(optimum)));
+                if (vertex != null) exactBounds[kept] = goal.Coefficients.Aggregate((Rational)0, (sum, item) => sum + item.Value * vertex[item.Key]);
             }
 
             return new Solution
@@ -186,5 +197,105 @@ namespace Microsoft.SolverFoundation.Services
                     : SolverQuality.Unknown
             };
         }
+
+        /// <summary>
+        /// The vertex of GLOP's optimal basis in exact arithmetic: the nonbasic variables at their bound, the basic
+        /// ones solved from the rows at a bound. Null when that fails (a singular basis, values out of range), when the
+        /// vertex is off the feasible set (GLOP's basis is feasible only within its tolerances) or when queryAbort stops it.
+        /// </summary>
+        private static Dictionary<Decision, Rational> ExactVertex(Dictionary<Decision, Variable> variables, List<(Term Term, Constraint Row)> rows, Dictionary<Constraint, Rational> exactBounds, Func<bool> queryAbort)
+        {
+            var vertex = new Dictionary<Decision, Rational>();
+            var basic = new Dictionary<Decision, int>();
+            foreach (var item in variables)
+            {
+                if (item.Value.BasisStatus() == Solver.BasisStatus.BASIC) basic[item.Key] = basic.Count;
+                else vertex[item.Key] = double.IsInfinity(item.Key.Domain.Lower) ? 0 : item.Key.Domain.Lower;
+            }
+            var a = new List<Dictionary<int, Rational>>();
+            var b = new List<Rational>();
+            foreach (var (term, row) in rows.Where(r => r.Row.BasisStatus() != Solver.BasisStatus.BASIC))
+            {
+                if (!exactBounds.TryGetValue(row, out Rational bound)) bound = double.IsInfinity(row.Lb()) ? row.Ub() : row.Lb();
+                a.Add(new Dictionary<int, Rational>());
+                foreach (var item in term.Coefficients.Where(c => c.Value != 0))
+                {
+                    if (basic.TryGetValue(item.Key, out int j)) a[a.Count - 1][j] = item.Value;
+                    else bound -= item.Value * vertex[item.Key];
+                }
+                b.Add(bound);
+            }
+            if (a.Count != basic.Count) return null;
+            // Sparse elimination, the row with the fewest entries first and in it the entry of fewest digits (the
+            // numbers grow less); then back substitution.
+            var pivots = new List<(int Row, int Column)>();
+            var open = Enumerable.Range(0, a.Count).ToList();
+            while (open.Count > 0)
+            {
+                int p = open.Aggregate((best, r) => a[r].Count < a[best].Count ? r : best);
+                if (a[p].Count == 0 || queryAbort()) return null;
+                int c = a[p].OrderBy(item => item.Value.Size).First().Key;
+                open.Remove(p);
+                pivots.Add((p, c));
+                foreach (int r in open.Where(r => a[r].ContainsKey(c)))
+                {
+                    Rational f = a[r][c] / a[p][c];
+                    foreach (var item in a[p])
+                    {
+                        Rational value = (a[r].TryGetValue(item.Key, out Rational old) ? old : 0) - f * item.Value;
+                        if (value.Sign == 0) a[r].Remove(item.Key);
+                        else a[r][item.Key] = value;
+                    }
+                    b[r] -= f * b[p];
+                }
+            }
+            var x = new Rational[basic.Count];
+            for (int k = pivots.Count - 1; k >= 0; k--)
+            {
+                var (p, c) = pivots[k];
+                x[c] = (b[p] - a[p].Where(item => item.Key != c).Aggregate((Rational)0, (sum, item) => sum + item.Value * x[item.Key])) / a[p][c];
+            }
+            foreach (var item in basic) vertex[item.Key] = x[item.Value];
+            bool Outside(Rational value, double bound, int side) => !double.IsInfinity(bound) && (value - bound).Sign == side;
+            foreach (var (term, row) in rows)
+            {
+                Rational activity = term.Coefficients.Aggregate((Rational)0, (sum, item) => sum + item.Value * vertex[item.Key]);
+                if (Outside(activity, row.Lb(), -1) || (exactBounds.TryGetValue(row, out Rational bound) ? (activity - bound).Sign > 0 : Outside(activity, row.Ub(), 1))) return null;
+            }
+            return vertex.All(v => !Outside(v.Value, v.Key.Domain.Lower, -1) && Math.Abs((double)v.Value) <= double.MaxValue) ? vertex : null;
+        }
+    }
+
+    /// <summary>An exact fraction (lowest terms, positive denominator); a double converts to it exactly.</summary>
+    internal readonly struct Rational
+    {
+        private readonly BigInteger n, d;
+
+        private Rational(BigInteger n, BigInteger d)
+        {
+            BigInteger g = BigInteger.GreatestCommonDivisor(n, d) * d.Sign;
+            this.n = n / g;
+            this.d = d / g;
+        }
+
+        public int Sign => n.Sign;
+        public int Size => n.ToByteArray().Length + d.ToByteArray().Length;
+
+        public static implicit operator Rational(double x)
+        {
+            BigInteger d = 1;
+            for (; x != Math.Floor(x); d *= 2) x *= 2;
+            return new Rational(new BigInteger(x), d);
+        }
+        public static explicit operator double(Rational a)
+        {
+            // Long numerators or denominators would overflow a double: then the quotient shifted to 64 bits or more.
+            int k = (a.d.ToByteArray().Length - a.n.ToByteArray().Length) * 8 + 64;
+            return a.Size < 100 ? (double)a.n / (double)a.d : (double)(k >= 0 ? (a.n << k) / a.d : a.n / (a.d << -k)) * Math.Pow(2, -k);
+        }
+        public static Rational operator +(Rational a, Rational b) => new Rational(a.n * b.d + b.n * a.d, a.d * b.d);
+        public static Rational operator -(Rational a, Rational b) => new Rational(a.n * b.d - b.n * a.d, a.d * b.d);
+        public static Rational operator *(Rational a, Rational b) => new Rational(a.n * b.n, a.d * b.d);
+        public static Rational operator /(Rational a, Rational b) => new Rational(a.n * b.d, a.d * b.n);
     }
 }
