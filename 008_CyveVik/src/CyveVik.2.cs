@@ -349,6 +349,7 @@ namespace CyveVik
             Drawings.SelectedShearFields.Clear();
             Drawings.SelectedStringers.Clear();
             dv.Refresh();
+            (dv.DataSource as ICancelAddNew)?.EndNew(e.RowIndex); // keeps the new row's item: Mono cancels it (CancelNew) when the current cell next leaves the new row
             Datagridview_RowValidated(sender, e); // Mono never raises RowValidated, so the chart would not follow the typing
         }
 
