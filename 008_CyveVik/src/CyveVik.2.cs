@@ -565,7 +565,8 @@ namespace CyveVik
             // has to match the grid's column layout.
             DeleteButtonClick(e.RowIndex, e.ColumnIndex, 5, InputPointSupports);
             // Checkbox columns are toggled when the user clicks anywhere in the cell. The header
-            // row (-1) is excluded.
+            // row (-1) is excluded. The columns are read-only, so the grid's own toggle on a click
+            // on the box does not undo this one.
             if ((e.ColumnIndex == 1 || e.ColumnIndex == 3) && e.RowIndex >= 0)
             {
                 AllowCheckBoxClickOverWholeCell(sender, e);

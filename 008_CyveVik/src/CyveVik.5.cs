@@ -347,6 +347,7 @@ namespace CyveVik
             this.InputStringerSupportsColumnFixed.HeaderText = "Fixed";
             this.InputStringerSupportsColumnFixed.MinimumWidth = 6;
             this.InputStringerSupportsColumnFixed.Name = "InputStringerSupportsColumnFixed";
+            this.InputStringerSupportsColumnFixed.ReadOnly = true;
             this.InputStringerSupportsColumnFixed.Resizable = System.Windows.Forms.DataGridViewTriState.False;
             this.InputStringerSupportsColumnFixed.Width = 50;
             // 
@@ -579,6 +580,7 @@ namespace CyveVik
             this.InputPointSupportsColumnFx.HeaderText = "Fx";
             this.InputPointSupportsColumnFx.MinimumWidth = 6;
             this.InputPointSupportsColumnFx.Name = "InputPointSupportsColumnFx";
+            this.InputPointSupportsColumnFx.ReadOnly = true;
             this.InputPointSupportsColumnFx.Resizable = System.Windows.Forms.DataGridViewTriState.False;
             this.InputPointSupportsColumnFx.Width = 50;
             // 
@@ -597,6 +599,7 @@ namespace CyveVik
             this.InputPointSupportsColumnFy.HeaderText = "Fy";
             this.InputPointSupportsColumnFy.MinimumWidth = 6;
             this.InputPointSupportsColumnFy.Name = "InputPointSupportsColumnFy";
+            this.InputPointSupportsColumnFy.ReadOnly = true;
             this.InputPointSupportsColumnFy.Width = 50;
             // 
             // InputPointSupportsColumnFyValue
