@@ -251,6 +251,8 @@ namespace CyveVik
 
             // Enters edit mode as soon as a cell gets focus, so one click is enough to edit or to
             // open a dropdown.
+            if (!datagridview.FindForm().ContainsFocus) // a click from another grid's edit leaves no control focused under Mono (it disposes the focused editing box), so typing went nowhere
+                datagridview.Focus();
             if (e.RowIndex != datagridview.NewRowIndex) // Mono adds the new row's item after CellEnter; an edit begun here ends in an endless EndEdit loop
                 datagridview.BeginEdit(true);
         }
