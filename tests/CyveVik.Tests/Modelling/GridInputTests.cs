@@ -14,7 +14,7 @@ namespace CyveVik.Tests.Modelling
     /// The four side-panel grids driven by window messages as a user's clicks and key strokes reach them
     /// under Mono: mouse messages to the grid's window procedure, key messages to the control that has the
     /// focus (dialog keys such as Tab and Enter through PreProcessMessage first). The form is enlarged so
-    /// that the grids show more rows; Mono's grid adds blank rows around the typed ones (mono/mono#12017).
+    /// that the grids show more rows; Mono's grid adds blank rows around the typed ones.
     /// </summary>
     [Collection("StringerModel")]
     public class GridInputTests
