@@ -186,7 +186,7 @@ namespace Microsoft.SolverFoundation.Services
                 // The later goals keep this one at its optimum.
                 double optimum = objective.Value();
                 Constraint kept = AddRow(goal, double.NegativeInfinity, optimum + 1e-7 * (1 + Math.Abs(optimum)));
-                if (vertex != null) exactBounds[kept] = goal.Coefficients.Aggregate((Rational)0, (sum, item) => sum + item.Value * vertex[item.Key]);
+                if (vertex != null) exactBounds[kept] = Value(goal, vertex);
             }
 
             return new Solution
@@ -197,6 +197,10 @@ namespace Microsoft.SolverFoundation.Services
                     : SolverQuality.Unknown
             };
         }
+
+        /// <summary>The exact value of a linear expression at a vertex.</summary>
+        private static Rational Value(Term term, Dictionary<Decision, Rational> vertex) =>
+            term.Coefficients.Aggregate((Rational)0, (sum, item) => sum + item.Value * vertex[item.Key]);
 
         /// <summary>
         /// The vertex of GLOP's optimal basis in exact arithmetic: the nonbasic variables at their bound, the basic
@@ -259,7 +263,7 @@ namespace Microsoft.SolverFoundation.Services
             bool Outside(Rational value, double bound, int side) => !double.IsInfinity(bound) && (value - bound).Sign == side;
             foreach (var (term, row) in rows)
             {
-                Rational activity = term.Coefficients.Aggregate((Rational)0, (sum, item) => sum + item.Value * vertex[item.Key]);
+                Rational activity = Value(term, vertex);
                 if (Outside(activity, row.Lb(), -1) || (exactBounds.TryGetValue(row, out Rational bound) ? (activity - bound).Sign > 0 : Outside(activity, row.Ub(), 1))) return null;
             }
             return vertex.All(v => !Outside(v.Value, v.Key.Domain.Lower, -1) && Math.Abs((double)v.Value) <= double.MaxValue) ? vertex : null;
