@@ -82,6 +82,15 @@ namespace CyveVik.Tests.MainForm
             return timer;
         }
 
+        /// <summary>Answers the next dialog by filling its text boxes in order and pressing OK.</summary>
+        public static IDisposable Fill(params string[] texts) => Answer(form =>
+        {
+            TextBox[] boxes = AllControls(form).OfType<TextBox>().ToArray();
+            for (int i = 0; i < texts.Length; i++)
+                boxes[i].Text = texts[i];
+            Press(form, "OK");
+        });
+
         /// <summary>Presses the button with that text on a modal window.</summary>
         public static void Press(Form form, string text) =>
             AllControls(form).OfType<Button>().First(b => b.Text.Replace("&", "") == text).PerformClick();

@@ -41,7 +41,7 @@ namespace CyveVik.Tests.Modelling
 
         /// <summary>The control that has the keyboard focus (none when Mono lost it), where a key stroke goes.</summary>
         private static Control Focused(Control parent) =>
-            parent.Controls.Cast<Control>().Select(control => control.Focused ? control : Focused(control)).FirstOrDefault(control => control != null);
+            MainFormHost.AllControls(parent).FirstOrDefault(control => control.Focused);
 
         private static void Press(Form form, Keys key, char typed = '\0')
         {
@@ -145,14 +145,7 @@ namespace CyveVik.Tests.Modelling
                 TypeRow(host, "InputPointLoads", "12", "", "-5");
                 Click(grid, 0, grid.NewRowIndex);
                 // -10 kN/m along the top edge, from x = 0 to 4 m at y = 3 m.
-                using (MainFormHost.Answer(form =>
-                {
-                    string[] typed = { "0", "3", "4", "3", "-10" };
-                    TextBox[] boxes = MainFormHost.AllControls(form).OfType<TextBox>().ToArray();
-                    for (int i = 0; i < typed.Length; i++)
-                        boxes[i].Text = typed[i];
-                    MainFormHost.Press(form, "OK");
-                }))
+                using (MainFormHost.Fill("0", "3", "4", "3", "-10"))
                     host.Field<ToolStripMenuItem>("uniformLoadToolStripMenuItem").PerformClick();
                 Assert.Equal(new[] { "0", "1", "12", "2", "3", "4" }, grid.Rows.Cast<DataGridViewRow>().Select(row => (string)row.Cells[0].FormattedValue).Where(node => node != "").OrderBy(node => node));
                 Assert.Null(grid.Rows[grid.NewRowIndex].DataBoundItem);

@@ -307,14 +307,7 @@ namespace CyveVik.Tests.Modelling
                 using (Answer("Snow"))
                     host.Click("AddLoadCombinationButton_Click");
                 // -10 kN/m along the top edge, from x = 0 to 4 m at y = 3 m.
-                using (MainFormHost.Answer(form =>
-                {
-                    string[] typed = { "0", "3", "4", "3", "-10" };
-                    TextBox[] boxes = MainFormHost.AllControls(form).OfType<TextBox>().ToArray();
-                    for (int i = 0; i < typed.Length; i++)
-                        boxes[i].Text = typed[i];
-                    MainFormHost.Press(form, "OK");
-                }))
+                using (MainFormHost.Fill("0", "3", "4", "3", "-10"))
                     host.Click("uniformLoadToolStripMenuItem_Click");
 
                 Assert.Empty(StringerModel.LoadCombinations[0].NodeLoads);
