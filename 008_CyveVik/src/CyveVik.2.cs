@@ -255,6 +255,43 @@ namespace CyveVik
                 datagridview.Focus();
             if (e.RowIndex != datagridview.NewRowIndex) // Mono adds the new row's item after CellEnter; an edit begun here ends in an endless EndEdit loop
                 datagridview.BeginEdit(true);
+            if (MonoNewRowEditing == null)
+                return;
+            if (e.RowIndex == datagridview.NewRowIndex && datagridview.Rows[e.RowIndex].DataBoundItem != null && !(bool)MonoIsBinding.GetValue(datagridview))
+            {
+                // Mono's item for the new row becomes an ordinary row above an empty new row (Mono cancelled it on each
+                // move within the row and added a second item); the grid's Tag holds it until a value is typed
+                datagridview.Tag = datagridview.Rows[e.RowIndex].DataBoundItem;
+                MonoNewRowEditing.SetValue(datagridview, false);
+                datagridview.AllowUserToAddRows = false;
+                datagridview.AllowUserToAddRows = true;
+                if (e.ColumnIndex != enteredColumn)
+                    datagridview.CurrentCell = datagridview[enteredColumn, e.RowIndex]; // the first item of an empty grid came in the first column
+            }
+            else if (datagridview.Rows[e.RowIndex].DataBoundItem != datagridview.Tag)
+                RemoveUntouchedNewItem(datagridview);
+            enteredColumn = e.ColumnIndex;
+        }
+
+        /// <summary>Mono's private new-row and binding states (null on .NET).</summary>
+        private static readonly System.Reflection.FieldInfo MonoNewRowEditing = typeof(DataGridView).GetField("new_row_editing", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic),
+            MonoIsBinding = typeof(DataGridView).GetField("is_binding", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
+
+        /// <summary>The column of the cell last entered, such as the one clicked in Mono's new row before Mono adds its item.</summary>
+        private int enteredColumn;
+
+        /// <summary>
+        /// Takes out the item Mono added for a grid's new row when the user left it untouched, as .NET cancels it
+        /// (Mono's own cancelling comes after the list has committed the item).
+        /// </summary>
+        private static void RemoveUntouchedNewItem(DataGridView datagridview)
+        {
+            if (datagridview.Tag == null)
+                return;
+            if (datagridview.CurrentRow?.DataBoundItem == datagridview.Tag)
+                datagridview.CurrentCell = null;
+            (datagridview.DataSource as System.Collections.IList)?.Remove(datagridview.Tag);
+            datagridview.Tag = null;
         }
 
         private void Datagridview_CellBeginEdit(System.Object sender, System.Windows.Forms.DataGridViewCellCancelEventArgs e)
@@ -351,6 +388,8 @@ namespace CyveVik
             Drawings.SelectedShearFields.Clear();
             Drawings.SelectedStringers.Clear();
             dv.Refresh();
+            if (!string.IsNullOrEmpty(dv[e.ColumnIndex, e.RowIndex].FormattedValue?.ToString()))
+                dv.Tag = null; // a typed value keeps the new row's item (RemoveUntouchedNewItem)
             (dv.DataSource as ICancelAddNew)?.EndNew(e.RowIndex); // keeps the new row's item: Mono cancels it (CancelNew) when the current cell next leaves the new row
             Datagridview_RowValidated(sender, e); // Mono never raises RowValidated, so the chart would not follow the typing
         }
@@ -386,6 +425,11 @@ namespace CyveVik
                     break;
 
             }
+        }
+
+        private void Datagridview_Leave(System.Object sender, System.EventArgs e)
+        {
+            RemoveUntouchedNewItem(sender as DataGridView);
         }
 
         private void Datagridview_RowValidated(System.Object sender, System.Windows.Forms.DataGridViewCellEventArgs e)

@@ -587,7 +587,8 @@ namespace CyveVik
         {
             datagridview1.AutoGenerateColumns = false;
             datagridview1.EndEdit();
-            typeof(DataGridView).GetField("new_row_editing", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)?.SetValue(datagridview1, false); // Mono keeps its new-row state across data sources: unbinding on the new row re-added rows to the old list, and the next list got no new row
+            RemoveUntouchedNewItem(datagridview1);
+            MonoNewRowEditing?.SetValue(datagridview1, false); // Mono keeps its new-row state across data sources: unbinding on the new row re-added rows to the old list, and the next list got no new row
             datagridview1.DataSource = null;
         }
         #endregion

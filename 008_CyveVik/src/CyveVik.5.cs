@@ -330,6 +330,7 @@ namespace CyveVik
             this.InputStringerSupports.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.Datagridview_CellEnter);
             this.InputStringerSupports.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.datagridview_CellPainting);
             this.InputStringerSupports.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.Datagridview_EditingControlShowing);
+            this.InputStringerSupports.Leave += new System.EventHandler(this.Datagridview_Leave);
             this.InputStringerSupports.RowValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.Datagridview_RowValidated);
             // 
             // InputStringerSupportsColumnStringers
@@ -410,6 +411,7 @@ namespace CyveVik
             this.InputStringerLoads.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.Datagridview_CellEnter);
             this.InputStringerLoads.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.datagridview_CellPainting);
             this.InputStringerLoads.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.Datagridview_EditingControlShowing);
+            this.InputStringerLoads.Leave += new System.EventHandler(this.Datagridview_Leave);
             this.InputStringerLoads.RowValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.Datagridview_RowValidated);
             // 
             // InputStringerLoadsColumnStringer
@@ -484,6 +486,7 @@ namespace CyveVik
             this.InputPointLoads.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.Datagridview_CellEnter);
             this.InputPointLoads.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.datagridview_CellPainting);
             this.InputPointLoads.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.Datagridview_EditingControlShowing);
+            this.InputPointLoads.Leave += new System.EventHandler(this.Datagridview_Leave);
             this.InputPointLoads.RowValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.Datagridview_RowValidated);
             // 
             // InputPointLoadsColumnNode
@@ -563,6 +566,7 @@ namespace CyveVik
             this.InputPointSupports.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.Datagridview_CellEnter);
             this.InputPointSupports.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.datagridview_CellPainting);
             this.InputPointSupports.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.Datagridview_EditingControlShowing);
+            this.InputPointSupports.Leave += new System.EventHandler(this.Datagridview_Leave);
             this.InputPointSupports.RowValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.Datagridview_RowValidated);
             // 
             // InputPointSupportsColumnNode
@@ -1464,6 +1468,7 @@ namespace CyveVik
             this.dataGridViewShearReinforcement.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dataGridView_CellFormatting);
             this.dataGridViewShearReinforcement.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.datagridview_CellPainting);
             this.dataGridViewShearReinforcement.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.Datagridview_EditingControlShowing);
+            this.dataGridViewShearReinforcement.Leave += new System.EventHandler(this.Datagridview_Leave);
             this.dataGridViewShearReinforcement.RowValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.Datagridview_RowValidated);
             this.dataGridViewShearReinforcement.SelectionChanged += new System.EventHandler(this.dataGridView_SelectionChanged);
             // 
@@ -1717,6 +1722,7 @@ namespace CyveVik
             this.dataGridViewStringerReinforcement.CellFormatting += new System.Windows.Forms.DataGridViewCellFormattingEventHandler(this.dataGridView_CellFormatting);
             this.dataGridViewStringerReinforcement.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.datagridview_CellPainting);
             this.dataGridViewStringerReinforcement.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.Datagridview_EditingControlShowing);
+            this.dataGridViewStringerReinforcement.Leave += new System.EventHandler(this.Datagridview_Leave);
             this.dataGridViewStringerReinforcement.RowValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.Datagridview_RowValidated);
             this.dataGridViewStringerReinforcement.SelectionChanged += new System.EventHandler(this.dataGridView_SelectionChanged);
             // 
@@ -1884,6 +1890,7 @@ namespace CyveVik
             this.dataGridViewModifyShear.CellEnter += new System.Windows.Forms.DataGridViewCellEventHandler(this.Datagridview_CellEnter);
             this.dataGridViewModifyShear.CellPainting += new System.Windows.Forms.DataGridViewCellPaintingEventHandler(this.datagridview_CellPainting);
             this.dataGridViewModifyShear.EditingControlShowing += new System.Windows.Forms.DataGridViewEditingControlShowingEventHandler(this.Datagridview_EditingControlShowing);
+            this.dataGridViewModifyShear.Leave += new System.EventHandler(this.Datagridview_Leave);
             this.dataGridViewModifyShear.RowValidated += new System.Windows.Forms.DataGridViewCellEventHandler(this.Datagridview_RowValidated);
             this.dataGridViewModifyShear.SelectionChanged += new System.EventHandler(this.dataGridView_SelectionChanged);
             // 

@@ -138,6 +138,8 @@ namespace CyveVik
             this.dataGridViewModifyShear.EndEdit();
             this.dataGridViewStringerReinforcement.EndEdit();
             this.dataGridViewShearReinforcement.EndEdit();
+            foreach (DataGridView datagridview in new[] { InputPointSupports, InputStringerSupports, InputPointLoads, InputStringerLoads, dataGridViewModifyShear, dataGridViewStringerReinforcement, dataGridViewShearReinforcement })
+                RemoveUntouchedNewItem(datagridview);
         }
 
         private void DatagridviewsClearSelection()

@@ -14,7 +14,8 @@ namespace CyveVik.Tests.Modelling
     /// The four side-panel grids driven by window messages as a user's clicks and key strokes reach them
     /// under Mono: mouse messages to the grid's window procedure, key messages to the control that has the
     /// focus (dialog keys such as Tab and Enter through PreProcessMessage first). The form is enlarged so
-    /// that the grids show more rows; Mono's grid adds blank rows around the typed ones.
+    /// that the grids show more rows. The bound lists hold only the typed rows once the new row is left or
+    /// EndInputEdit (run by Save, Calculate and the tools) has run.
     /// </summary>
     [Collection("StringerModel")]
     public class GridInputTests
@@ -68,11 +69,11 @@ namespace CyveVik.Tests.Modelling
             Send(grid, WM_LBUTTONUP, 0, at);
         }
 
-        /// <summary>Clicks the grid's new row and types the cells, Tab between them and Enter after the last.</summary>
+        /// <summary>Clicks the grid's new row in its first editable cell and types the cells, Tab between them and Enter after the last.</summary>
         private static void TypeRow(MainFormHost host, string grid, params string[] cells)
         {
             var dataGridView = host.Control<DataGridView>(grid);
-            Click(dataGridView, 0, dataGridView.NewRowIndex);
+            Click(dataGridView, dataGridView.Columns[0].ReadOnly ? 1 : 0, dataGridView.NewRowIndex);
             for (int i = 0; i < cells.Length; i++)
             {
                 Type(host.Form, cells[i]);
@@ -82,6 +83,13 @@ namespace CyveVik.Tests.Modelling
 
         private static int RowOf(DataGridView grid, string first) =>
             grid.Rows.Cast<DataGridViewRow>().Single(row => (string)row.Cells[0].FormattedValue == first).Index;
+
+        /// <summary>Each grid shows its bound list's items and the new row.</summary>
+        private static void AssertRowsAreTheItems(MainFormHost host, params string[] grids)
+        {
+            foreach (var grid in grids.Select(name => host.Control<DataGridView>(name)))
+                Assert.Equal(((System.Collections.IList)grid.DataSource).Count + 1, grid.Rows.Count);
+        }
 
         private static bool Drawn(MainFormHost host, string series) =>
             host.Control<Chart>("chart1").Series.Any(item => item.Name == series && item.Points.Count > 0);
@@ -102,13 +110,18 @@ namespace CyveVik.Tests.Modelling
                 // A node that does not exist is not taken.
                 TypeRow(host, "InputPointSupports", "99", "");
 
-                Assert.Equal(new[] { "15", "16" }, StringerModel.NodeSupports.Where(item => item.Node != null).Select(item => item.NodeNumber));
-                Assert.Equal(new[] { "3", "7" }, StringerModel.StringerSupports.Where(item => item.Stringer != null).Select(item => item.StringerNumber));
-                var loads = StringerModel.LoadCombinations[0].NodeLoads.Where(item => item.Node != null).ToList();
+                // The grids left hold their typed rows; the new row's item of the grid still in use goes with
+                // EndInputEdit.
+                Assert.Equal(new[] { "3", "7" }, StringerModel.StringerSupports.Select(item => item.StringerNumber));
+                AssertRowsAreTheItems(host, "InputStringerSupports", "InputPointLoads", "InputStringerLoads");
+                host.Call("EndInputEdit");
+                Assert.Equal(new[] { "15", "16" }, StringerModel.NodeSupports.Select(item => item.NodeNumber));
+                AssertRowsAreTheItems(host, "InputPointSupports");
+                var loads = StringerModel.LoadCombinations[0].NodeLoads;
                 Assert.Equal(new[] { "2", "4" }, loads.Select(item => item.NodeNumber));
                 Assert.Equal(new[] { 10e3, 0 }, loads.Select(item => item.Fx));
                 Assert.Equal(new[] { -5e3, -20e3 }, loads.Select(item => item.Fy));
-                var stringerLoads = StringerModel.LoadCombinations[0].StringerLoads.Where(item => item.Stringer != null).ToList();
+                var stringerLoads = StringerModel.LoadCombinations[0].StringerLoads;
                 Assert.Equal(new[] { "4", "8" }, stringerLoads.Select(item => item.StringerNumber));
                 Assert.Equal(new[] { 20e3, -15e3 }, stringerLoads.Select(item => item.F));
                 Assert.True(Drawn(host, "Load-1") && Drawn(host, "StringerLoad-1"), "loads drawn");
@@ -129,7 +142,9 @@ namespace CyveVik.Tests.Modelling
                 Click(grid, 3, RowOf(grid, "16"), box);
                 Click(grid, 0, RowOf(grid, "15"));
 
-                var supports = StringerModel.NodeSupports.Where(item => item.Node != null).ToList();
+                // The item Mono added when Enter moved on to the new row goes when the new row is left.
+                var supports = StringerModel.NodeSupports;
+                Assert.Equal(2, supports.Count);
                 Assert.True(supports[0].FxFixed && supports[0].FyFixed, "15 fixed in Fx and Fy");
                 Assert.True(!supports[1].FxFixed && supports[1].FyFixed, "16 fixed in Fy");
                 Assert.True(Drawn(host, "Support-0") && Drawn(host, "Support-1"), "supports drawn");
@@ -151,15 +166,41 @@ namespace CyveVik.Tests.Modelling
                 Assert.Null(grid.Rows[grid.NewRowIndex].DataBoundItem);
                 Assert.True(Drawn(host, "Load-5"), "uniform load drawn");
 
+                TypeRow(host, "InputPointLoads", "2", "", "-1");
                 using (MainFormHost.Answer(form => MainFormHost.Press(form, "OK")))
                     host.Control<Button>("buttonAddLoadcombination").PerformClick();
+                Assert.Equal(7, StringerModel.LoadCombinations[0].NodeLoads.Count); // and not the new row's item left behind by the rebinding
                 TypeRow(host, "InputPointLoads", "6", "5");
                 TypeRow(host, "InputPointLoads", "9", "", "-8");
-                var loads = StringerModel.LoadCombinations[1].NodeLoads.Where(item => item.Node != null).ToList();
+                host.Call("EndInputEdit");
+                var loads = StringerModel.LoadCombinations[1].NodeLoads;
                 Assert.Equal(new[] { "6", "9" }, loads.Select(item => item.NodeNumber));
                 Assert.Equal(new[] { 5e3, 0 }, loads.Select(item => item.Fx));
                 Assert.Equal(new[] { 0, -8e3 }, loads.Select(item => item.Fy));
                 Assert.True(Drawn(host, "Load-1"), "second combination's loads drawn");
+            }
+        }
+
+        [Fact]
+        public void ShearFieldLimitsAndReinforcementGroupsTypedFromTheFirstEditableCellAreTakenOnce()
+        {
+            using (var host = Host())
+            {
+                host.Control<RadioButton>("ShowReactionsAndShearForces").Checked = true;
+                TypeRow(host, "dataGridViewModifyShear", "1", "50");
+                TypeRow(host, "dataGridViewModifyShear", "2,3", "70");
+                host.Control<RadioButton>("ShowReinforcement").Checked = true;
+                // The first group of an empty grid: Mono put its item's current cell in the # column.
+                TypeRow(host, "dataGridViewStringerReinforcement", "3", "2", "12");
+                TypeRow(host, "dataGridViewStringerReinforcement", "1,2", "5", "8");
+                TypeRow(host, "dataGridViewShearReinforcement", "4", "2", "10", "150");
+                TypeRow(host, "dataGridViewShearReinforcement", "5", "3");
+                host.Call("EndInputEdit");
+
+                Assert.Equal(new[] { "1/50", "2,3/70" }, StringerModel.ShearFieldLimitGroups.Select(g => g.DisplayShearFieldsString + "/" + g.DisplayShearLimitString));
+                Assert.Equal(new[] { "3/2/12", "1,2/5/8" }, StringerModel.StringerReinforcementGroups.Select(g => g.DisplayStringersString + "/" + g.DisplayNString + "/" + g.DisplayØString));
+                Assert.Equal(new[] { "4/2/10/150", "5/3/6/400" }, StringerModel.ShearReinforcementGroups.Select(g => g.DisplayShearFieldsString + "/" + g.DisplayNLayersString + "/" + g.DisplayØXString + "/" + g.DisplaySpacingXString));
+                AssertRowsAreTheItems(host, "dataGridViewModifyShear", "dataGridViewStringerReinforcement", "dataGridViewShearReinforcement");
             }
         }
     }
