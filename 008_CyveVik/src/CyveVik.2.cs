@@ -257,18 +257,19 @@ namespace CyveVik
                 datagridview.BeginEdit(true);
             if (MonoNewRowEditing == null)
                 return;
-            if (e.RowIndex == datagridview.NewRowIndex && datagridview.Rows[e.RowIndex].DataBoundItem != null && !(bool)MonoIsBinding.GetValue(datagridview))
+            object item = datagridview.Rows[e.RowIndex].DataBoundItem;
+            if (e.RowIndex == datagridview.NewRowIndex && item != null && !(bool)MonoIsBinding.GetValue(datagridview))
             {
                 // Mono's item for the new row becomes an ordinary row above an empty new row (Mono cancelled it on each
                 // move within the row and added a second item); the grid's Tag holds it until a value is typed
-                datagridview.Tag = datagridview.Rows[e.RowIndex].DataBoundItem;
+                datagridview.Tag = item;
                 MonoNewRowEditing.SetValue(datagridview, false);
                 datagridview.AllowUserToAddRows = false;
                 datagridview.AllowUserToAddRows = true;
                 if (e.ColumnIndex != enteredColumn)
                     datagridview.CurrentCell = datagridview[enteredColumn, e.RowIndex]; // the first item of an empty grid came in the first column
             }
-            else if (datagridview.Rows[e.RowIndex].DataBoundItem != datagridview.Tag)
+            else if (item != datagridview.Tag)
                 RemoveUntouchedNewItem(datagridview);
             enteredColumn = e.ColumnIndex;
         }
