@@ -195,6 +195,7 @@ namespace CyveVik
             {
                 if (rowIndex >= 0)
                 {
+                    datagridview1.CurrentCell = null; // Mono moves a current cell off a removed row, onto the new row below the last one, whose added item left the grid holding a cell of no row
                     ((System.Collections.IList)datagridview1.DataSource).RemoveAt(rowIndex); // from the bound list: Mono takes out only the grid row
                     DrawStringerModel();
                     if (datagridview1.Name == "dataGridViewStringerReinforcement" || datagridview1.Name == "dataGridViewShearReinforcement" || datagridview1.Name == "dataGridViewModifyShear")

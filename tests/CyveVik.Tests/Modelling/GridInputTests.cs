@@ -203,5 +203,38 @@ namespace CyveVik.Tests.Modelling
                 AssertRowsAreTheItems(host, "dataGridViewModifyShear", "dataGridViewStringerReinforcement", "dataGridViewShearReinforcement");
             }
         }
+
+        [Fact]
+        public void TheDeleteColumnOfTheLastOrFirstOfTwoTypedRowsTakesOutThatItemAndTheGridRebinds()
+        {
+            using (var host = Host())
+            {
+                var loads = host.Control<DataGridView>("InputPointLoads");
+                TypeRow(host, "InputPointLoads", "2", "", "-100");
+                TypeRow(host, "InputPointLoads", "7", "50");
+                host.Control<Chart>("chart1").Focus();
+                Click(loads, 3, RowOf(loads, "7"));
+                Assert.Equal(new[] { "2" }, StringerModel.LoadCombinations[0].NodeLoads.Select(item => item.NodeNumber));
+                AssertRowsAreTheItems(host, "InputPointLoads");
+                Assert.False(Drawn(host, "Load-1"), "deleted load not drawn");
+                // The first of two then: the row below keeps its own node.
+                TypeRow(host, "InputPointLoads", "9", "");
+                Click(loads, 3, RowOf(loads, "2"));
+                Assert.Equal(new[] { "9" }, StringerModel.LoadCombinations[0].NodeLoads.Select(item => item.NodeNumber));
+
+                host.Control<RadioButton>("ShowReinforcement").Checked = true;
+                var groups = host.Control<DataGridView>("dataGridViewShearReinforcement");
+                TypeRow(host, "dataGridViewShearReinforcement", "4", "2");
+                TypeRow(host, "dataGridViewShearReinforcement", "5", "3");
+                Click(groups, 8, RowOf(groups, "2"));
+                Assert.Equal(new[] { "4" }, StringerModel.ShearReinforcementGroups.Select(g => g.DisplayShearFieldsString));
+
+                // Leaving the grids and rebinding them (another view, EndInputEdit as Save and Calculate run it) throws nothing.
+                host.Control<RadioButton>("ShowReactionsAndShearForces").Checked = true;
+                host.Call("EndInputEdit");
+                host.Call("DatabindDataToDatagridview");
+                AssertRowsAreTheItems(host, "InputPointLoads", "dataGridViewShearReinforcement");
+            }
+        }
     }
 }
