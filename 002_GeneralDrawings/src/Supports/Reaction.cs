@@ -23,9 +23,9 @@ namespace GeneralDrawings.Supports
                 // back toward the node.
                 double[,] points = converter.DrawArrow(ArrowHeight, xNode, yNode + 0.18 * ArrowHeight, -Intensity);
                 double NormalArrowRotationAngle = 180;
-                // Abs makes rotations above 180 mirror around; rotation 270 gives 90 rather than
+                // The rotation is subtracted from the normal arrow angle; rotation 270 gives
                 // -90.
-                converter.ConvertPointsToSeries(result[0], points, xNode, yNode, System.Math.Abs(-rotation + NormalArrowRotationAngle));
+                converter.ConvertPointsToSeries(result[0], points, xNode, yNode, -rotation + NormalArrowRotationAngle);
                 result[0].Color = Color.Blue;
                 AnnotationClass labelOnChart = new AnnotationClass();
                 result[1] = labelOnChart.ReactionLabels(xNode, yNode, rotation, Labeltext, textSizeOnChart);
