@@ -79,7 +79,7 @@ namespace GenerelFunctions
             //Value - from SI to user unit
 
             if (Unit == "GPa") { Value = 1E-9; }
-            else if (Unit == "MPa" | Unit == "kN/mm") { Value = 1E-6; }
+            else if (Unit == "MPa" | Unit == "kN/mm" | Unit == "N/mm²") { Value = 1E-6; }
             else if (Unit == "kN/cm") { Value = 1E-5; }
             else if (Unit == "kN" | Unit == "kNm" | Unit == "kN/m" | Unit == "N/mm") { Value = 1E-3; }
             else if (Unit == "N/cm") { Value = 1E-2; }

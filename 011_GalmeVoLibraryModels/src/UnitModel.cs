@@ -89,7 +89,7 @@ namespace GalmeVo.Library.Models
             // The first matching branch wins, so a unit listed twice only ever gets its earlier
             // factor.
             if (unitString == "GPa") result = 0.000000001;
-            else if (unitString == "MPa" || unitString == "kN/mm") result = 0.000001;
+            else if (unitString == "MPa" || unitString == "kN/mm" || unitString == "N/mm²") result = 0.000001;
             else if (unitString == "kN/cm") result = 0.00001;
             else if (unitString == "kN" || unitString == "kNm" || unitString == "kN/m" || unitString == "N/mm") result = 0.001;
             else if (unitString == "N/cm") result = 0.01;
