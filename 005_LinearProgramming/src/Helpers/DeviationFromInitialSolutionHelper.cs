@@ -116,9 +116,9 @@ namespace LinearProgramming.Helpers
                         // First() throws if the modified results lack this shear field.
                         ShearFieldResult modifiedShearFieldResult = modifiedSolution.ShearFieldResults.Where(item => item.ShearField == initialShearFieldResult.ShearField).First();
                         newSolutionNonZeroResults.Add(modifiedShearFieldResult);
-                        // A sign flip gives a negative ratio, and zero modified shear gives an
-                        // infinite one.
-                        double groupDev = Math.Max(initialShearFieldResult.ShearForce / modifiedShearFieldResult.ShearForce, modifiedShearFieldResult.ShearForce / initialShearFieldResult.ShearForce);
+                        // Magnitudes are compared, and zero modified shear gives an infinite
+                        // ratio.
+                        double groupDev = Math.Max(Math.Abs(initialShearFieldResult.ShearForce / modifiedShearFieldResult.ShearForce), Math.Abs(modifiedShearFieldResult.ShearForce / initialShearFieldResult.ShearForce));
                         deviations.Add(groupDev);
                     }
                 }
