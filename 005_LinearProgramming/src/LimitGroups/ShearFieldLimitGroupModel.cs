@@ -110,6 +110,8 @@ namespace LinearProgramming.LimitGroups
                 // inactive shear fields are dropped without notice.
                 if (value != null && value != DisplayShearFieldsString)
                 {
+                    if (ShearLimit != null && ShearFields.Count > 0)
+                        StringerModel.CalculatedModifiedSolution = false;
                     ShearFields.Clear();
                     List<int> ShearFieldIndices = DisplayString.ConvertDisplayStringToIndexList(value);
                     foreach (int ShearFieldIndex in ShearFieldIndices)
