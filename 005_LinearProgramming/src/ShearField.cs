@@ -77,7 +77,7 @@ namespace LinearProgramming
         }
 
         /// <summary>
-        /// Unlike SetActive, changing the boundary stringers here does not invalidate the solution.
+        /// Like SetActive, changing the boundary stringers here invalidates the solution.
         /// </summary>
         public void SetStringers(int StringerTop, int StringerRight, int StringerBottom, int StringerLeft)
         {
@@ -85,6 +85,7 @@ namespace LinearProgramming
             this.StringerRight = StringerRight;
             this.StringerBottom = StringerBottom;
             this.StringerLeft = StringerLeft;
+            StringerModel.CalculatedInitialSolution = false;
         }
 
         /// <summary>
