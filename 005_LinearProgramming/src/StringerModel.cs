@@ -248,7 +248,7 @@ namespace LinearProgramming
                     w[Nodes.Count * 2 + i, 0] += -LoadCombinations[LoadCombinationIndex].StringerLoads[foundIndex].F;
                 }
                 // Stringersupports
-                int foundIndex2 = StringerSupports.ToList().FindIndex(item => item.Stringer == Stringers[i]);
+                int foundIndex2 = StringerSupports.ToList().FindIndex(item => item.Stringer == Stringers[i] && item.Active);
                 if (foundIndex2 >= 0)
                 {
                     var reaction = StringerSupports[foundIndex2].GetCustomReaction(LoadCombinations[LoadCombinationIndex]);
@@ -421,7 +421,7 @@ namespace LinearProgramming
                 // StringerSupports
                 for (int i = Stringers.Count - 1; i >= 0; i--)
                 {
-                    int foundIndex2 = StringerSupports.ToList().FindIndex(item => item.Stringer == Stringers[i]);
+                    int foundIndex2 = StringerSupports.ToList().FindIndex(item => item.Stringer == Stringers[i] && item.Active);
                     // A fixed support with no custom reaction removes that equilibrium row, which
                     // leaves the force free. A custom reaction keeps the row and is moved into the
                     // load vector by bl.
@@ -438,7 +438,7 @@ namespace LinearProgramming
                 // NodeSupports
                 for (int i = Nodes.Count - 1; i >= 0; i--)
                 {
-                    int foundIndex2 = NodeSupports.ToList().FindIndex(item => item.Node == Nodes[i]);
+                    int foundIndex2 = NodeSupports.ToList().FindIndex(item => item.Node == Nodes[i] && item.Active);
                     if (foundIndex2 >= 0)
                     {
                         var reactionFy = NodeSupports[foundIndex2].GetCustomFyReaction(StringerModel.LoadCombinations[LoadCombinationIndex]);

@@ -185,6 +185,12 @@ namespace CyveVik.Tests.Solver
             var middle = new NodeSupport { Node = StringerModel.Nodes[7], FyFixed = true };
             StringerModel.NodeSupports.Add(middle);
             middle.SetCustomFyReaction(lc, 20);
+            // A support moved onto a node that has one stays inactive and holds nothing, though it is listed first.
+            var moved = new NodeSupport { Node = StringerModel.Nodes[3], FyFixed = true };
+            StringerModel.NodeSupports.Insert(0, moved);
+            Assert.True(middle.Active);
+            moved.Node = StringerModel.Nodes[7];
+            Assert.False(moved.Active);
 
             StringerModel.solve(null, null);
 
