@@ -443,15 +443,18 @@ namespace CyveVik
                         ((ToolStripMenuItem)ShearGroupsContextMenuStrip.Items[1]).DropDownItems.Add("All groups");
                     }
 
-                    // The handler is attached to the last entry of submenu 1. When "All groups"
-                    // was just added, that entry is "All groups". The submenu stays disabled when
-                    // no touched group exists.
+                    // The handler is attached to the last entry of submenu 1 only when that entry
+                    // is "All groups"; group entries already have theirs. The submenu stays
+                    // disabled when no touched group exists.
                     if (((ToolStripMenuItem)ShearGroupsContextMenuStrip.Items[1]).DropDownItems.Count > 0)
                     {
                         ((ToolStripMenuItem)ShearGroupsContextMenuStrip.Items[1]).Enabled = true;
-                        ((ToolStripMenuItem)ShearGroupsContextMenuStrip.Items[1])
-                            .DropDownItems[((ToolStripMenuItem)ShearGroupsContextMenuStrip.Items[1]).DropDownItems.Count - 1]
-                            .Click += ShearGroupsContextMenuStripMenuItem_Click;
+                        if (((ToolStripMenuItem)ShearGroupsContextMenuStrip.Items[1]).DropDownItems.Count > 1)
+                        {
+                            ((ToolStripMenuItem)ShearGroupsContextMenuStrip.Items[1])
+                                .DropDownItems[((ToolStripMenuItem)ShearGroupsContextMenuStrip.Items[1]).DropDownItems.Count - 1]
+                                .Click += ShearGroupsContextMenuStripMenuItem_Click;
+                        }
                     }
                     else
                     {
@@ -553,15 +556,18 @@ namespace CyveVik
                             ((ToolStripMenuItem)ReinforcementcontextMenuStrip.Items[1]).DropDownItems.Add("All groups");
                         }
 
-                        // The handler goes on the last entry of submenu 1, which is "All groups"
-                        // when it was added.
+                        // The handler goes on the last entry of submenu 1 only when that entry is
+                        // "All groups"; group entries already have theirs.
                         if (((ToolStripMenuItem)ReinforcementcontextMenuStrip.Items[1]).DropDownItems.Count > 0)
                         {
                             ((ToolStripMenuItem)ReinforcementcontextMenuStrip.Items[1]).Enabled = true;
-                            ((ToolStripMenuItem)ReinforcementcontextMenuStrip.Items[1])
-                                .DropDownItems[
-                                    ((ToolStripMenuItem)ReinforcementcontextMenuStrip.Items[1]).DropDownItems.Count -
-                                    1].Click += StringerReinforcementContextMenuStripMenuItem_Click;
+                            if (((ToolStripMenuItem)ReinforcementcontextMenuStrip.Items[1]).DropDownItems.Count > 1)
+                            {
+                                ((ToolStripMenuItem)ReinforcementcontextMenuStrip.Items[1])
+                                    .DropDownItems[
+                                        ((ToolStripMenuItem)ReinforcementcontextMenuStrip.Items[1]).DropDownItems.Count -
+                                        1].Click += StringerReinforcementContextMenuStripMenuItem_Click;
+                            }
                         }
                         else
                         {
@@ -637,15 +643,18 @@ namespace CyveVik
                             ((ToolStripMenuItem)ReinforcementcontextMenuStrip.Items[3]).DropDownItems.Add("All groups");
                         }
 
-                        // The handler again goes on the last entry. Submenu 3 stays disabled when
-                        // no group holds a selected field.
+                        // The handler again goes on "All groups" only. Submenu 3 stays disabled
+                        // when no group holds a selected field.
                         if (((ToolStripMenuItem)ReinforcementcontextMenuStrip.Items[3]).DropDownItems.Count > 0)
                         {
                             ((ToolStripMenuItem)ReinforcementcontextMenuStrip.Items[3]).Enabled = true;
-                            ((ToolStripMenuItem)ReinforcementcontextMenuStrip.Items[3])
-                                .DropDownItems[
-                                    ((ToolStripMenuItem)ReinforcementcontextMenuStrip.Items[3]).DropDownItems.Count -
-                                    1].Click += ShearReinforcementContextMenuStripMenuItem_Click;
+                            if (((ToolStripMenuItem)ReinforcementcontextMenuStrip.Items[3]).DropDownItems.Count > 1)
+                            {
+                                ((ToolStripMenuItem)ReinforcementcontextMenuStrip.Items[3])
+                                    .DropDownItems[
+                                        ((ToolStripMenuItem)ReinforcementcontextMenuStrip.Items[3]).DropDownItems.Count -
+                                        1].Click += ShearReinforcementContextMenuStripMenuItem_Click;
+                            }
                         }
                         else
                         {
