@@ -248,6 +248,10 @@ namespace CyveVik.Drawing.Helpers
             // Labels for every end force collected above go into one point series.
             Series X = new StringerForceLabel().Plot(StringerForceText);
             X.Name = "StringerForcesText";
+            if (!chart.Series.IsUniqueName(X.Name))
+            {
+                chart.Series.Remove(chart.Series[X.Name]);
+            }
             chart.Series.Add(X);
         }
 	}
