@@ -196,12 +196,13 @@ namespace CyveVik
 
         public void AddNetOptions(double Ø)
         {
-            // The spacing is stepped by repeated double addition, so rounding can make the last
-            // step land just above Smax and drop it. With Smin 0.05, DeltaS 0.05 and Smax 0.2 the
+            // The spacing is computed from the step index and compared with a small tolerance, so
+            // rounding does not drop the last step at Smax. With Smin 0.05, DeltaS 0.05 and Smax 0.2 the
             // intended spacings are 0.05, 0.10, 0.15 and 0.20. A DeltaS of zero or less never ends
             // the loop.
-            for (double S = Smin; S <= Smax; S = S + DeltaS)
+            for (int i = 0; Smin + i * DeltaS <= Smax + DeltaS * 1e-9; i++)
             {
+                double S = Smin + i * DeltaS;
                 NetOptions.Add(new NetOption(ReinforcementType, S, Ø));
             }
         }
