@@ -47,18 +47,19 @@ namespace CyveVik
             // Each assignment that changes a box raises ØReinforcement_CheckedChanged. That
             // handler passes all twelve boxes to SetRebarSizes, including boxes not yet set from
             // Material.
-            Ø6Reinforcement.Checked = Material.Ø6;
-            Ø8Reinforcement.Checked = Material.Ø8;
-            Ø10Reinforcement.Checked = Material.Ø10;
-            Ø12Reinforcement.Checked = Material.Ø12;
-            Ø14Reinforcement.Checked = Material.Ø14;
-            Ø16Reinforcement.Checked = Material.Ø16;
-            Ø20Reinforcement.Checked = Material.Ø20;
-            Ø25Reinforcement.Checked = Material.Ø25;
-            Ø28Reinforcement.Checked = Material.Ø28;
-            Ø32Reinforcement.Checked = Material.Ø32;
-            Ø40Reinforcement.Checked = Material.Ø40;
-            Ø50Reinforcement.Checked = Material.Ø50;
+            bool[] sizes = { Material.Ø6, Material.Ø8, Material.Ø10, Material.Ø12, Material.Ø14, Material.Ø16, Material.Ø20, Material.Ø25, Material.Ø28, Material.Ø32, Material.Ø40, Material.Ø50 };
+            Ø6Reinforcement.Checked = sizes[0];
+            Ø8Reinforcement.Checked = sizes[1];
+            Ø10Reinforcement.Checked = sizes[2];
+            Ø12Reinforcement.Checked = sizes[3];
+            Ø14Reinforcement.Checked = sizes[4];
+            Ø16Reinforcement.Checked = sizes[5];
+            Ø20Reinforcement.Checked = sizes[6];
+            Ø25Reinforcement.Checked = sizes[7];
+            Ø28Reinforcement.Checked = sizes[8];
+            Ø32Reinforcement.Checked = sizes[9];
+            Ø40Reinforcement.Checked = sizes[10];
+            Ø50Reinforcement.Checked = sizes[11];
 
             // Metres are shown as millimetres, so 0.2 is shown as "200".
             SminInput.Text = (Material.Smin * 1000).ToString();
@@ -140,6 +141,8 @@ namespace CyveVik
         }
         void SInput_Validated(object sender, EventArgs e)
         {
+            if (!double.TryParse(SmaxInput.Text, out _) || !double.TryParse(SminInput.Text, out _)
+                || !double.TryParse(DeltaSInput.Text, out _)) return;
             if (Convert.ToDouble(SmaxInput.Text) / 1000 != Material.Smax
                 || Convert.ToDouble(SminInput.Text) / 1000 != Material.Smin
                 || Convert.ToDouble(DeltaSInput.Text) / 1000 != Material.DeltaS)

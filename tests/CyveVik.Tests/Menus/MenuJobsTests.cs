@@ -141,6 +141,14 @@ namespace CyveVik.Tests.Menus
                     ((ComboBox)form.Controls.Find("ConcreteInput", true)[0]).SelectedItem = "C40";
                     ((ComboBox)form.Controls.Find("ReinforcementInput", true)[0]).SelectedItem = "K";
                     ((CheckBox)form.Controls.Find("Ø6Reinforcement", true)[0]).Checked = false;
+                    ((CheckBox)form.Controls.Find("Ø12Reinforcement", true)[0]).Checked = false;
+                    // Spacings from 100 to 300 in steps of 100 mm; an emptied box is left as it is.
+                    form.Controls.Find("SminInput", true)[0].Text = "100";
+                    form.Controls.Find("DeltaSInput", true)[0].Text = "100";
+                    form.Controls.Find("SmaxInput", true)[0].Text = "300";
+                    form.ValidateChildren();
+                    form.Controls.Find("SminInput", true)[0].Text = "";
+                    form.ValidateChildren();
                     MainFormHost.Press(form, "Ok");
                 }))
                 {
@@ -151,6 +159,14 @@ namespace CyveVik.Tests.Menus
                 Assert.Same(Overview.K, material.ReinforcementType);
                 Assert.DoesNotContain(material.NetOptions, net => net.Ø == 0.006);
                 Assert.Contains(material.NetOptions, net => net.Ø == 0.008 && net.Name.StartsWith("K"));
+                Assert.Equal(new[] { 100.0, 200, 300 }, material.NetOptions.Where(net => net.Ø == 0.008).Select(net => Math.Round(net.S * 1000, 9)));
+
+                // Opening the dialog again keeps the sizes that were switched off.
+                using (MainFormHost.Answer(form => MainFormHost.Press(form, "Ok")))
+                {
+                    Item(host, "Settings", "Material Options...").PerformClick();
+                }
+                Assert.DoesNotContain(material.NetOptions, net => net.Ø == 0.006 || net.Ø == 0.012);
             }
         }
 
