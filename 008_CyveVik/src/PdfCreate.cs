@@ -560,6 +560,7 @@ namespace CyveVik
             // page. For example, 800×600 px gives 0.75.
             System.Drawing.Image ImageStringerModel = System.Drawing.Image.FromFile(ImagePath);
             var ImageStringerModelRatio = System.Convert.ToDouble(ImageStringerModel.Height) / System.Convert.ToDouble(ImageStringerModel.Width);
+            ImageStringerModel.Dispose();
 
             #region Add Image                
             Image StringerModelImage = ModelTable.Rows[2].Cells[1].AddImage(ImageSource.FromFile(ImagePath));
@@ -597,6 +598,7 @@ namespace CyveVik
 
             System.Drawing.Image ImageAxisY = System.Drawing.Image.FromFile(AxisYImagePath);
             var ImageAxisYRatio = System.Convert.ToDouble(ImageAxisY.Width) / System.Convert.ToDouble(ImageAxisY.Height);
+            ImageAxisY.Dispose();
 
             // The first column is set to the Y axis image's rendered width, which is its height ×
             // the width to height pixel ratio, so the axis fits without scaling.
