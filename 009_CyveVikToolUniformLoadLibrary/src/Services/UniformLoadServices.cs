@@ -235,7 +235,7 @@ namespace CyveVik.Tool.UniformLoad.Library.Services
             if (uniformLoad.CoordinateStart.Y < distinctValues.Min())
             {
                 var newCoordinateStart = new Coordinate(uniformLoad.CoordinateStart.X, uniformLoad.CoordinateStart.Y);
-                var newCoordinateEnd = new Coordinate(uniformLoad.CoordinateEnd.X, distinctValues.Min());
+                var newCoordinateEnd = new Coordinate(uniformLoad.CoordinateEnd.X, Math.Min(uniformLoad.CoordinateEnd.Y, distinctValues.Min()));
                 var newUniformLoad = new UniformLoadModel(newCoordinateStart, newCoordinateEnd, uniformLoad.Force);
                 output.Add(newUniformLoad);
             }
@@ -243,7 +243,7 @@ namespace CyveVik.Tool.UniformLoad.Library.Services
             // pieces equals the load's length.
             if (uniformLoad.CoordinateEnd.Y > distinctValues.Max())
             {
-                var newCoordinateStart = new Coordinate(uniformLoad.CoordinateStart.X, distinctValues.Max());
+                var newCoordinateStart = new Coordinate(uniformLoad.CoordinateStart.X, Math.Max(uniformLoad.CoordinateStart.Y, distinctValues.Max()));
                 var newCoordinateEnd = new Coordinate(uniformLoad.CoordinateEnd.X, uniformLoad.CoordinateEnd.Y);
                 var newUniformLoad = new UniformLoadModel(newCoordinateStart, newCoordinateEnd, uniformLoad.Force);
                 output.Add(newUniformLoad);
@@ -273,13 +273,13 @@ namespace CyveVik.Tool.UniformLoad.Library.Services
             if (uniformLoad.CoordinateStart.X < distinctValues.Min())
             {
                 var newCoordinateStart = new Coordinate(uniformLoad.CoordinateStart.X, uniformLoad.CoordinateStart.Y);
-                var newCoordinateEnd = new Coordinate(distinctValues.Min(), uniformLoad.CoordinateEnd.Y);
+                var newCoordinateEnd = new Coordinate(Math.Min(uniformLoad.CoordinateEnd.X, distinctValues.Min()), uniformLoad.CoordinateEnd.Y);
                 var newUniformLoad = new UniformLoadModel(newCoordinateStart, newCoordinateEnd, uniformLoad.Force);
                 output.Add(newUniformLoad);
             }
             if (uniformLoad.CoordinateEnd.X > distinctValues.Max())
             {
-                var newCoordinateStart = new Coordinate(distinctValues.Max(), uniformLoad.CoordinateStart.Y);
+                var newCoordinateStart = new Coordinate(Math.Max(uniformLoad.CoordinateStart.X, distinctValues.Max()), uniformLoad.CoordinateStart.Y);
                 var newCoordinateEnd = new Coordinate(uniformLoad.CoordinateEnd.X, uniformLoad.CoordinateEnd.Y);
                 var newUniformLoad = new UniformLoadModel(newCoordinateStart, newCoordinateEnd, uniformLoad.Force);
                 output.Add(newUniformLoad);

@@ -49,6 +49,12 @@ namespace CyveVik.Tests.Build
             Assert.Equal(-10, points.Sum(p => p.ForceFy), 9);
             Assert.Equal(2.5, points.Where(p => p.Coordinate.X == 2).Sum(p => p.ForceFy), 9);
             Assert.Equal(-12.5, points.Where(p => p.Coordinate.X == 0).Sum(p => p.ForceFy), 9);
+
+            // A load wholly beyond the grid keeps its own length.
+            var beyond = new UniformLoadModel(new Coordinate(-2, 3), new Coordinate(-1, 3), -10);
+            var pieces = UniformLoadServices.SplitAndMoveUniformLoadToConcreteArea(beyond, Grid(),
+                new List<ConcreteArea> { new ConcreteArea(0, 4, 0, 3) });
+            Assert.Equal(-10, pieces.SelectMany(p => p.ConvertToPointLoads(xs, ys)).Sum(p => p.ForceFy), 9);
         }
     }
 }
