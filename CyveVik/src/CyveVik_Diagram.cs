@@ -758,7 +758,7 @@ namespace CyveVik
         }
 
         /// <summary>
-        /// Hands the current row of one of the grids to its select helper (cyvevik.6.cs). Without
+        /// Hands the current row of one of the grids to its select helper (CyveVik.LayoutHelpers.cs). Without
         /// a current cell the row index is past the end, so the helper only clears the selection.
         /// </summary>
         internal static void SelectGridRow(DataGridView dataGridView)
