@@ -348,7 +348,7 @@ namespace CyveVik
         {
             // This local helper captures i and loadCombinations, so PathName must differ between
             // calls for the same i, or a later image would overwrite an earlier one.
-            void cr(DisplayOptions displayOptions, string PathName, string HeaderText)
+            void AddStringerForcesImage(DisplayOptions displayOptions, string PathName, string HeaderText)
             {
                 Drawings.DrawStringerCharts(loadCombinations[i], StringerModel.ReinforcementSettings, displayOptions, true, chart1, chartAxisX, chartAxisY, panel1, 0, double.NaN, double.NaN, double.NaN, double.NaN, false);
 
@@ -380,17 +380,17 @@ namespace CyveVik
                     // draws and saves its images before the flags are switched.
                     displayOptions.showHorizontalStringerForces = false;
                     displayOptions.showVerticalStringerForces = true;
-                    cr(displayOptions, "StringerModelVerticalStringerForces", "Vertical Stringer Forces");
+                    AddStringerForcesImage(displayOptions, "StringerModelVerticalStringerForces", "Vertical Stringer Forces");
 
                     displayOptions.showHorizontalStringerForces = true;
                     displayOptions.showVerticalStringerForces = false;
-                    cr(displayOptions, "StringerModelHorizontalStringerForces", "Horizontal Stringer Forces");
+                    AddStringerForcesImage(displayOptions, "StringerModelHorizontalStringerForces", "Horizontal Stringer Forces");
                 }
                 else
                 {
                     displayOptions.showHorizontalStringerForces = true;
                     displayOptions.showVerticalStringerForces = true;
-                    cr(displayOptions, "StringerModelStringerForces", "Stringer Forces");
+                    AddStringerForcesImage(displayOptions, "StringerModelStringerForces", "Stringer Forces");
                 }
             }
         }
