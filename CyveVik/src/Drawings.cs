@@ -1154,10 +1154,6 @@ namespace CyveVik
                 chart1.Series.Remove(chart1.Series["Reaction-" + ReactionSeriesCounter.ToString()]);
                 ReactionSeriesCounter++;
             }
-            if (!chart1.Series.IsUniqueName("StringerForcesText"))
-            {
-                chart1.Series.Remove(chart1.Series["StringerForcesText"]);
-            }
             ReactionSeriesCounter = 0;
 
             // Determine correct IsCalculated and LoadCombination.Solution
