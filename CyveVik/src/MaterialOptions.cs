@@ -141,15 +141,15 @@ namespace CyveVik
         }
         void SInput_Validated(object sender, EventArgs e)
         {
-            if (!double.TryParse(SmaxInput.Text, out _) || !double.TryParse(SminInput.Text, out _)
-                || !double.TryParse(DeltaSInput.Text, out _)) return;
-            if (Convert.ToDouble(SmaxInput.Text) / 1000 != Material.Smax
-                || Convert.ToDouble(SminInput.Text) / 1000 != Material.Smin
-                || Convert.ToDouble(DeltaSInput.Text) / 1000 != Material.DeltaS)
+            if (!double.TryParse(SmaxInput.Text, out double smax) || !double.TryParse(SminInput.Text, out double smin)
+                || !double.TryParse(DeltaSInput.Text, out double deltaS)) return;
+            if (smax / 1000 != Material.Smax
+                || smin / 1000 != Material.Smin
+                || deltaS / 1000 != Material.DeltaS)
             {
                 // The argument order is Smax, Smin, DeltaS, which is not the order used in the
                 // test above.
-                Material.SetSpacing(Convert.ToDouble(SmaxInput.Text) / 1000, Convert.ToDouble(SminInput.Text) / 1000, Convert.ToDouble(DeltaSInput.Text) / 1000);
+                Material.SetSpacing(smax / 1000, smin / 1000, deltaS / 1000);
                 UpdateMinimumReinforcementOptions();
                 SetupShearFieldOptionstable();
             }
