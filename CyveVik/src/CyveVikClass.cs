@@ -627,6 +627,7 @@ namespace CyveVik
                 else
                 {
                     BinaryFormatter deserializer = new BinaryFormatter();
+                    deserializer.Binder = new SavedFileBinder();
                     using (Stream openFileStream = File.Open(filePath, FileMode.Open))
                     {
                         objectData = deserializer.Deserialize(openFileStream);

@@ -119,14 +119,15 @@ namespace CyveVik
 
         /// <summary>
         /// Loads saved export settings from ExportSettings.pss in the app data folder. Any failure,
-        /// such as a missing or unreadable file, is swallowed and leaves the current settings
-        /// unchanged.
+        /// such as a missing or unreadable file or a type that SavedFileBinder refuses, is
+        /// swallowed and leaves the current settings unchanged.
         /// </summary>
         public static void SetDefaultHeader()
         {
             try
             {
                 BinaryFormatter formatter = new BinaryFormatter();
+                formatter.Binder = new SavedFileBinder();
                 using (FileStream stream = File.Open(global::CyveVik.Library.Variables.AppDataFolder + "ExportSettings.pss", FileMode.Open))
                 {
                     Settings.SavedSettings set = (Settings.SavedSettings)formatter.Deserialize(stream);

@@ -287,4 +287,33 @@ namespace CyveVik
             return newSavedData;
         }
     }
+
+    /// <summary>
+    /// Lets a saved model file or the saved page header create only the program's own types and
+    /// the framework types they hold (lists, colours, the logo bitmap); any other type name
+    /// throws, so a file cannot have other types created.
+    /// </summary>
+    public sealed class SavedFileBinder : System.Runtime.Serialization.SerializationBinder
+    {
+        private static readonly string[] ProgramAssemblies = { "CyveVik", "LinearProgramming", "GenerelFunctions", "PdfPlot" };
+
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            Type type = Type.GetType(typeName + ", " + assemblyName);
+            if (type != null && IsPermitted(type))
+            {
+                return type;
+            }
+            throw new System.Runtime.Serialization.SerializationException("Unexpected type in saved file.");
+        }
+
+        private static bool IsPermitted(Type type)
+        {
+            if (type.IsGenericType)
+            {
+                return type.GetGenericTypeDefinition() == typeof(System.Collections.Generic.List<>) && type.GetGenericArguments().All(IsPermitted);
+            }
+            return type.IsPrimitive || type == typeof(System.Drawing.Color) || type == typeof(System.Drawing.Bitmap) || ProgramAssemblies.Contains(type.Assembly.GetName().Name);
+        }
+    }
 }

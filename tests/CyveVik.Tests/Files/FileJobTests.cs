@@ -201,22 +201,45 @@ namespace CyveVik.Tests.Files
             }
         }
 
+        /// <summary>A type that no saved file of the program holds; it notes being created from a file.</summary>
+        [Serializable]
+        public class ForeignRecord
+        {
+            public static bool Created;
+
+            [System.Runtime.Serialization.OnDeserialized]
+            private void OnDeserialized(System.Runtime.Serialization.StreamingContext context) => Created = true;
+
+            public static void WriteTo(string path)
+            {
+                Created = false;
+                using (var stream = File.Create(path))
+                    new BinaryFormatter().Serialize(stream, new ForeignRecord());
+            }
+        }
+
         [Fact]
         public void AFileThatCannotBeReadIsAnsweredWithTheProgramsMessageAndTheModelKept()
         {
-            string path = Temp("Broken.pstr");
-            File.WriteAllText(path, "not a model");
-            var said = new List<string>();
+            string broken = Temp("Broken.pstr"), foreign = Temp("Foreign.pstr");
+            File.WriteAllText(broken, "not a model");
+            // A file holding a type that no saved file holds is refused before that type is created.
+            ForeignRecord.WriteTo(foreign);
             using (var host = new MainFormHost())
             {
-                using (User(path, messages: said))
-                    Menu(host, "openToolStripMenuItem3");
+                foreach (string path in new[] { broken, foreign })
+                {
+                    var said = new List<string>();
+                    using (User(path, messages: said))
+                        Menu(host, "openToolStripMenuItem3");
 
-                Assert.Equal(2, said.Count);
-                Assert.StartsWith("Could not save the file: ", said[0]);
-                Assert.Equal("Unable to open file.", said[1]);
-                Assert.Equal(new double[] { 0, 1, 2, 3, 4 }, StringerModel.XCoordinates);
-                Assert.Equal("CyveVik", host.Form.Text);
+                    Assert.Equal(2, said.Count);
+                    Assert.StartsWith("Could not save the file: ", said[0]);
+                    Assert.Equal("Unable to open file.", said[1]);
+                    Assert.Equal(new double[] { 0, 1, 2, 3, 4 }, StringerModel.XCoordinates);
+                    Assert.Equal("CyveVik", host.Form.Text);
+                }
+                Assert.False(ForeignRecord.Created);
             }
         }
 

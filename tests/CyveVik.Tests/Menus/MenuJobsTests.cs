@@ -247,13 +247,15 @@ namespace CyveVik.Tests.Menus
         }
 
         /// <summary>
-        /// New gives the units of a new model: the saved defaults, or the built-in ones when the
-        /// settings file cannot be read (an opened file's units do not stay).
+        /// New gives the units and page header of a new model: the saved defaults, or the built-in ones
+        /// when the settings files cannot be read (an opened file's units do not stay).
         /// </summary>
         [Fact]
-        public void NewTakesBuiltInUnitsWhenTheSavedDefaultsCannotBeRead()
+        public void NewTakesBuiltInUnitsAndHeaderWhenTheSavedDefaultsCannotBeRead()
         {
             File.WriteAllText(folder + "Settings.pss", "not settings");
+            // A saved header holding a type that no header holds is refused before that type is created.
+            Files.FileJobTests.ForeignRecord.WriteTo(folder + "ExportSettings.pss");
             using (var host = new MainFormHost())
             {
                 Variables.UnitF.ChangeUnit("lb", 1);
@@ -263,6 +265,8 @@ namespace CyveVik.Tests.Menus
                 }
                 Assert.Equal("kN", Variables.UnitF.Unit);
                 Assert.Equal(0, Variables.UnitF.Decimals);
+                Assert.False(Files.FileJobTests.ForeignRecord.Created);
+                Assert.Equal("[title]", PdfPlot.Settings.HeaderTopLeft);
             }
         }
 
