@@ -86,8 +86,8 @@ namespace GalmeVo.Library.Models
         {
             double result = 0;
 
-            // The first matching branch wins, so a unit listed twice only ever gets its earlier
-            // factor.
+            // The first matching branch wins. "lb/ft" is listed twice: a force per length, and a
+            // mass per length for a unit based on kg/m.
             if (unitString == "GPa") result = 0.000000001;
             else if (unitString == "MPa" || unitString == "kN/mm" || unitString == "N/mm²") result = 0.000001;
             else if (unitString == "kN/cm") result = 0.00001;
@@ -111,7 +111,7 @@ namespace GalmeVo.Library.Models
             else if (unitString == "kipft") result = 0.000737562149277266;
             else if (unitString == "lb/in") result = 0.00571014715473265;
             else if (unitString == "kipin") result = 0.00885074579132724;
-            else if (unitString == "lb/ft") result = 0.0685217658567918;
+            else if (unitString == "lb/ft" && DefaultUnit != "kg/m") result = 0.0685217658567918;
             else if (unitString == "lb") result = 0.22480894309971;
             else if (unitString == "lb/ft") result = 0.6719689751395068;
             else if (unitString == "lbft") result = 0.737562149277266;

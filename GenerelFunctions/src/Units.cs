@@ -105,7 +105,7 @@ namespace GenerelFunctions
             else if (Unit == "lb/in") { Value = 5.71014715473265E-3; }
             else if (Unit == "kipin") { Value = 8.85074579132724E-3; }
 
-            else if (Unit == "lb/ft") { Value = 6.85217658567918E-2; }
+            else if (Unit == "lb/ft" & DefaultUnit != "kg/m") { Value = 6.85217658567918E-2; }
             else if (Unit == "lb") { Value = 2.2480894309971E-1; }
             else if (Unit == "lb/ft") { Value = 6.719689751395068E-1; }
             else if (Unit == "lbft") { Value = 7.37562149277266E-1; }

@@ -34,5 +34,23 @@ namespace CyveVik.Tests.Build
             unit.ChangeUnit("kip-furlong", 2);
             Assert.Equal(1000.0, unit.ConvertToSI(1), 9);
         }
+
+        [Fact]
+        public void LbPerFootIsAForcePerLengthOrForAUnitBasedOnKgPerMetreAMassPerLength()
+        {
+            var shear = new Units("kN/m", 1, "Shear Force");
+            var mass = new Units("kg/m", 1, "Mass");
+            var shearModel = new GalmeVo.Library.Models.UnitModel("kN/m", 1, "Shear Force");
+            var massModel = new GalmeVo.Library.Models.UnitModel("kg/m", 1, "Mass");
+            shear.ChangeUnit("lb/ft", 2);
+            mass.ChangeUnit("lb/ft", 2);
+            shearModel.ChangeUnit("lb/ft", 2);
+            massModel.ChangeUnit("lb/ft", 2);
+
+            Assert.Equal("68.52", shear.ConvertToUnit(1000, false));
+            Assert.Equal("0.67", mass.ConvertToUnit(1, false));
+            Assert.Equal("68.52", shearModel.ConvertToUnit(1000));
+            Assert.Equal("0.67", massModel.ConvertToUnit(1));
+        }
     }
 }
