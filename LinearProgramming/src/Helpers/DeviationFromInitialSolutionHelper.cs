@@ -123,9 +123,9 @@ namespace LinearProgramming.Helpers
                     }
                 }
 
-                // Max() throws when there are no tension groups and no shear fields above their
-                // limits.
-                maxDev = deviations.Max();
+                // With no tension groups and no shear fields at their limits nothing is compared,
+                // which is no deviation (1).
+                maxDev = deviations.DefaultIfEmpty(1).Max();
             }
             else if (initialSolution.Calculated)
             {

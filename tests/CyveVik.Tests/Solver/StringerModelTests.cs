@@ -1,8 +1,10 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Runtime.Serialization.Formatters.Binary;
 using LinearProgramming;
+using LinearProgramming.Helpers;
 using LinearProgramming.LimitGroups;
 using LinearProgramming.Loads;
 using LinearProgramming.Results;
@@ -140,6 +142,12 @@ namespace CyveVik.Tests.Solver
             AssertEquilibrium(lc.ModifiedSolution, lc);
             Assert.All(group.ShearFields, sf => Assert.InRange(Math.Abs(lc.ModifiedSolution.GetShearFieldResult(sf).ShearForce), 0, 5 + 1e-6));
             Assert.True(StringerModel.DeviationFrominitialSolution > 1);
+
+            // Results with no tensile stringer and no field at its limit compare nothing: no deviation.
+            var compressed = new CalculationResults();
+            compressed.SetCalculationResults(new List<NodeReaction>(), new List<StringerReaction>(),
+                new List<StringerResult> { new StringerResult(StringerModel.Stringers[0], -10, -10) }, new List<ShearFieldResult>());
+            Assert.Equal(1, DeviationFromInitialSolutionHelper.GetMaximumDeviation(compressed, compressed, StringerModel.ShearFieldLimitGroups.ToList()));
         }
 
         [Fact]
